@@ -226,9 +226,9 @@ namespace _telveNiaNewUWF
         private void OverlayBatchApplyBtn_Click_1(object sender, EventArgs e)
         {
             // This prompt fires only when all three threshold boxes are empty, no passthrough is
-            // chosen and the type index is above 1. Any other mix falls through to the status
+            // chosen and no type is selected. Any other mix falls through to the status
             // check.
-            if (string.IsNullOrEmpty(batchCriticalThresholdText.Text) && string.IsNullOrEmpty(BatchWarningThresText.Text) && string.IsNullOrEmpty(BatchMaxThreshText.Text) && BatchOverlayTypeCombo.SelectedIndex > 1 && FreeSpacePass.SelectedIndex == -1)
+            if (string.IsNullOrEmpty(batchCriticalThresholdText.Text) && string.IsNullOrEmpty(BatchWarningThresText.Text) && string.IsNullOrEmpty(BatchMaxThreshText.Text) && BatchOverlayTypeCombo.SelectedIndex == -1 && FreeSpacePass.SelectedIndex == -1)
             {
                 MessageBox.Show("Please enter Type, Critical, Warning, Maximum or Freespace Passthrough.", "Invalid Entry.", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 BatchOverlayTypeCombo.SelectedIndex = -1;
@@ -689,7 +689,7 @@ namespace _telveNiaNewUWF
                     ProcessStartInfo launch = new ProcessStartInfo(@"C:\Setup\uwfoverlay.bat");
                     launch.CreateNoWindow = true;
                     launch.UseShellExecute = false;
-                    Process.Start(launch);
+                    Process.Start(launch).WaitForExit();
 
                     BatchOverlayTypeCombo.SelectedIndex = -1;
                     OverlayList.Items.Clear();
@@ -725,20 +725,6 @@ namespace _telveNiaNewUWF
                 }
             }
         }
-
-        private System.Windows.Forms.TextBox overlay;
-        private System.Windows.Forms.TextBox currentstatus;
-        private System.Windows.Forms.TextBox type;
-        private System.Windows.Forms.ListBox OverlayList;
-        private System.Windows.Forms.TextBox AvailDisk;
-        private System.Windows.Forms.Label availDiskLbl;
-        private System.Windows.Forms.TextBox AvailRam;
-        private System.Windows.Forms.Label availRAMLbl;
-        private System.Windows.Forms.ComboBox FreeSpacePass;
-        private System.Windows.Forms.TextBox BatchWarningThresText;
-        private System.Windows.Forms.TextBox BatchMaxThreshText;
-        private System.Windows.Forms.TextBox batchCriticalThresholdText;
-        private System.Windows.Forms.ComboBox BatchOverlayTypeCombo;
 
     }
 }

@@ -35,7 +35,6 @@ namespace _telveNiaNewUWF
         public string user = string.Empty;
 
         public string userdefinedfileexceptions;
-        public string writeline;
         public string ext;
         public string Sid;
         public string Sid1;
