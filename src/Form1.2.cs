@@ -394,10 +394,11 @@ namespace _telveNiaNewUWF
                     // it is added.
                     if (File.Exists(exclusions_BatchLineTextBox1.Text) || Directory.Exists(exclusions_BatchLineTextBox1.Text))
                     {
-                        // This is a whole-string comparison on the upper-cased path. The listed
-                        // files and folders are refused, and anything beneath them passes. It is
-                        // only reached for paths that exist on disk.
-                        if (exCheck == "C:\\WINDOWS\\SYSTEM32\\CONFIG\\DEFAULT" || exCheck == "C:\\WINDOWS\\SYSTEM32\\CONFIG\\SAM" || exCheck == "C:\\WINDOWS\\SYSTEM32\\CONFIG\\SECURITY" || exCheck == "C:\\WINDOWS\\SYSTEM32\\CONFIG\\SOFTWARE" || exCheck == "C:\\WINDOWS\\SYSTEM32\\CONFIG\\SYSTEM" || exCheck == "C:\\WINDOWS\\SYSTEM32\\CONFIG\\COMPONENTS" || exCheck == "C:\\WINDOWS\\BOOTSTAT.DAT" || exCheck == "<System Drive>\\EFI\\MICROSOFT\\BOOT\\BOOTSTAT.DAT" || exCheck == "C:\\BOOT\\BOOTSTAT.DAT" || exCheck == "C:\\PAGEFILE.SYS" || exCheck == "C:\\" || exCheck == "C:\\WINDOWS"|| exCheck == "C:\\WINDOWS\\SYSTEM32" || exCheck == "C:\\WINDOWS\\SYSTEM32\\DRIVERS" || exCheck == "C:\\USERS" || exCheck == "C:\\WINDOWS\\SYSTEM32\\CONFIG")
+                        // This is a whole-string comparison on the upper-cased path, and any user
+                        // profile hive (NTUSER.DAT) is refused too. The listed files and folders
+                        // are refused, and anything beneath them passes. It is only reached for
+                        // paths that exist on disk.
+                        if (exCheck == "C:\\WINDOWS\\SYSTEM32\\CONFIG\\DEFAULT" || exCheck == "C:\\WINDOWS\\SYSTEM32\\CONFIG\\SAM" || exCheck == "C:\\WINDOWS\\SYSTEM32\\CONFIG\\SECURITY" || exCheck == "C:\\WINDOWS\\SYSTEM32\\CONFIG\\SOFTWARE" || exCheck == "C:\\WINDOWS\\SYSTEM32\\CONFIG\\SYSTEM" || exCheck == "C:\\WINDOWS\\SYSTEM32\\CONFIG\\COMPONENTS" || exCheck == "C:\\WINDOWS\\BOOTSTAT.DAT" || exCheck == "C:\\EFI\\MICROSOFT\\BOOT\\BOOTSTAT.DAT" || exCheck == "C:\\BOOT\\BOOTSTAT.DAT" || exCheck == "C:\\PAGEFILE.SYS" || exCheck == "C:\\" || exCheck == "C:\\WINDOWS"|| exCheck == "C:\\WINDOWS\\SYSTEM32" || exCheck == "C:\\WINDOWS\\SYSTEM32\\DRIVERS" || exCheck == "C:\\USERS" || exCheck == "C:\\WINDOWS\\SYSTEM32\\CONFIG" || exCheck.Contains("\\NTUSER.DAT"))
                         {
                             DialogResult result1 = MessageBox.Show("That is not a valid file exclusion.  Please refer to the UWF documentation on exclusions.  Would you like to review the UWF documentation now?", "UWF Documentation.  Invalid file exclusion", MessageBoxButtons.YesNo, MessageBoxIcon.Error);
                             if (result1 == DialogResult.Yes)

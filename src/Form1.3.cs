@@ -40,7 +40,7 @@ namespace _telveNiaNewUWF
             File.AppendAllText(@"C:\Setup\uwffile.bat", line + Environment.NewLine);
             UWFExclusionsList.Items.Add(line);
 
-            line = "uwfmgr File Add-exclusion \"Wireless: C:\\Windows\\wlansvc\\Policies\"";
+            line = "uwfmgr File Add-exclusion \"C:\\Windows\\wlansvc\\Policies\"";
             File.AppendAllText(@"C:\Setup\uwffile.bat", line + Environment.NewLine);
             UWFExclusionsList.Items.Add(line);
 
@@ -48,15 +48,15 @@ namespace _telveNiaNewUWF
             File.AppendAllText(@"C:\Setup\uwffile.bat", line + Environment.NewLine);
             UWFExclusionsList.Items.Add(line);
 
-            line = "uwfmgr File Add-exclusion \"% ALLUSERSPROFILE%\\Microsoft\\Network\\Downloader\"";
+            line = "uwfmgr File Add-exclusion \"%ALLUSERSPROFILE%\\Microsoft\\Network\\Downloader\"";
             File.AppendAllText(@"C:\Setup\uwffile.bat", line + Environment.NewLine);
             UWFExclusionsList.Items.Add(line);
 
-            line = "uwfmgr File Add-exclusion \"C:\\ProgramData\\Microsoft\\wlansvc\\Profiles\\Interfaces\\{}\\{}.xml\"";
+            line = "uwfmgr File Add-exclusion \"C:\\ProgramData\\Microsoft\\wlansvc\\Profiles\\Interfaces\"";
             File.AppendAllText(@"C:\Setup\uwffile.bat", line + Environment.NewLine);
             UWFExclusionsList.Items.Add(line);
 
-            line = "uwfmgr File Add-exclusion \"C:\\ProgramData\\Microsoft\\dot3svc\\Profiles\\Interfaces\\{}\\{}.xml\"";
+            line = "uwfmgr File Add-exclusion \"C:\\ProgramData\\Microsoft\\dot3svc\\Profiles\\Interfaces\"";
             File.AppendAllText(@"C:\Setup\uwffile.bat", line + Environment.NewLine);
             UWFExclusionsList.Items.Add(line);
 
@@ -66,9 +66,9 @@ namespace _telveNiaNewUWF
             File.AppendAllText(@"C:\Setup\uwffile.bat", line + Environment.NewLine);
             UWFExclusionsList.Items.Add(line);
 
-            // Environment.Is64BitProcess is true only when this process itself runs as 64-bit. A
-            // 32-bit process on 64-bit Windows takes the else branch.
-            if (Environment.Is64BitProcess)
+            // Environment.Is64BitOperatingSystem is true on 64-bit Windows, where the product lives
+            // under Program Files (x86), whatever the bitness of this process.
+            if (Environment.Is64BitOperatingSystem)
             {
                 line = "uwfmgr File Add-exclusion \"C:\\Program Files (x86)\\telveNia\"";
                 File.AppendAllText(@"C:\Setup\uwffile.bat", line + Environment.NewLine);
@@ -147,7 +147,7 @@ namespace _telveNiaNewUWF
 
             // Uses the same 64-bit test as the file exclusion above, so the registry path always
             // matches the folder path chosen there.
-            if (Environment.Is64BitProcess)
+            if (Environment.Is64BitOperatingSystem)
             {
                 line = "uwfmgr Registry Add-exclusion \"HKEY_LOCAL_MACHINE\\SOFTWARE\\WOW6432Node\\telveNia\"";
                 File.AppendAllText(@"C:\Setup\uwffile.bat", line + Environment.NewLine);
@@ -263,7 +263,10 @@ namespace _telveNiaNewUWF
                     Filter = "bat files (.bat)|10zigexport.bat"
                 };
 
-                exportSFD.ShowDialog();
+                if (exportSFD.ShowDialog() != DialogResult.OK)
+                {
+                    return;
+                }
                 // Whichever branch runs, the export path ends as a fresh copy of the current
                 // uwffile.bat.
                 if (!File.Exists(exportSFD.FileName))
@@ -347,9 +350,9 @@ namespace _telveNiaNewUWF
                         CreateNoWindow = true,
                         UseShellExecute = false
                     };
-                    // Process.Start does not wait for the batch to finish. The reboot prompt below
-                    // can appear while uwfmgr is still running.
-                    Process.Start(exclusioInfo);
+                    // The batch is waited on, so the reboot prompt below and the reset of
+                    // uwffile.bat come only after uwfmgr has finished.
+                    Process.Start(exclusioInfo).WaitForExit();
 
                     AddRemoveComboBox.SelectedIndex = -1;
                     ExclusionBatchTypeCombobox.SelectedIndex = -1;
@@ -416,9 +419,9 @@ namespace _telveNiaNewUWF
                 string.IsNullOrEmpty(BatchMaxThreshText.Text) && BatchOverlayTypeCombo.SelectedIndex == -1 && FreeSpacePass.SelectedIndex == -1)
             {
                 MessageBox.Show("Invalid Entry.", "Please enter Type, Critical, Warning, Maximun or Freespace Passthrough.", MessageBoxButtons.OK, MessageBoxIcon.Hand);
-                // Resetting to index 0 rather than -1 leaves a type selected. Every later
-                // confirmed apply therefore emits a set-type line again.
-                BatchOverlayTypeCombo.SelectedIndex = 0;
+                // Resetting to -1 leaves no type selected, so a later apply emits set-type only
+                // when a type is chosen again.
+                BatchOverlayTypeCombo.SelectedIndex = -1;
                 FreeSpacePass.SelectedIndex = -1;
                 batchCriticalThresholdText.Text = null;
                 BatchWarningThresText.Text = null;
@@ -435,7 +438,7 @@ namespace _telveNiaNewUWF
                     writeline = "uwfmgr overlay set-type " + BatchOverlayTypeCombo.SelectedItem;
                     OverlayList.Items.Add(writeline);
                     File.AppendAllText(@"C:\Setup\uwfoverlay.bat", writeline + Environment.NewLine);
-                    BatchOverlayTypeCombo.SelectedIndex = 0;
+                    BatchOverlayTypeCombo.SelectedIndex = -1;
                 }
 
                 
@@ -614,7 +617,7 @@ namespace _telveNiaNewUWF
             // On No nothing is written. The fields reset the same way as after an empty entry.
             if (result == DialogResult.No)
             {
-                BatchOverlayTypeCombo.SelectedIndex = 0;
+                BatchOverlayTypeCombo.SelectedIndex = -1;
                 FreeSpacePass.SelectedIndex = -1;
                 batchCriticalThresholdText.Text = null;
                 BatchWarningThresText.Text = null;

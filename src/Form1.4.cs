@@ -36,7 +36,10 @@ namespace _telveNiaNewUWF
                 save.FileName = @"10zigexportoverlay.bat";
                 save.DefaultExt = "bat";
                 save.Filter = "bat files (.bat)|10zigexportoverlay.bat";
-                save.ShowDialog();
+                if (save.ShowDialog() != DialogResult.OK)
+                {
+                    return;
+                }
                 if (!File.Exists(save.FileName))
                 {
                     string filename = new DirectoryInfo(save.FileName).Name;
@@ -135,9 +138,9 @@ namespace _telveNiaNewUWF
                     ProcessStartInfo launch = new ProcessStartInfo(@"C:\Setup\uwfoverlay.bat");
                     launch.CreateNoWindow = true;
                     launch.UseShellExecute = false;
-                    // The script is not waited on, so the reboot prompt can appear while it is
-                    // still running.
-                    Process.Start(launch);
+                    // The script is waited on, so the reboot prompt and the reset of the script
+                    // come only after it has finished.
+                    Process.Start(launch).WaitForExit();
 
                     BatchOverlayTypeCombo.SelectedIndex = 0;
                     OverlayList.Items.Clear();
@@ -603,7 +606,10 @@ namespace _telveNiaNewUWF
                 save.FileName = @"10zigexportoverlay.bat";
                 save.DefaultExt = "bat";
                 save.Filter = "bat files (.bat)|10zigexportoverlay.bat";
-                save.ShowDialog();
+                if (save.ShowDialog() != DialogResult.OK)
+                {
+                    return;
+                }
                 if (!File.Exists(save.FileName))
                 {
                     string filename = new DirectoryInfo(save.FileName).Name;
@@ -622,8 +628,8 @@ namespace _telveNiaNewUWF
                 }
                 else if (File.Exists(save.FileName))
                 {
-                    // The existing target is deleted before the source length is checked.
-                    File.Delete(save.FileName);
+                    // The existing target is deleted only once the source is known not to be
+                    // empty.
                     FileInfo fi = new FileInfo(@"C:\Setup\uwfoverlay.bat");
                     if (fi.Length == 0)
                     {
@@ -632,6 +638,7 @@ namespace _telveNiaNewUWF
                     }
                     else if (fi.Length > 0)
                     {
+                        File.Delete(save.FileName);
                         File.Copy(@"C:\Setup\uwfoverlay.bat", save.FileName);
                         MessageBox.Show("Exclusions successfully exported.", "Exclusions Export Successful", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     }

@@ -42,9 +42,9 @@ namespace _telveNiaNewUWF
                     if (System.IO.File.Exists(exclusions_BatchLineTextBox1.Text) || System.IO.Directory.Exists(exclusions_BatchLineTextBox1.Text) == true)
                     {
                         // These are exact whole-string matches, so a path inside one of these
-                        // folders is not caught here. Only the listed paths themselves are
-                        // refused.
-                        if (root == @"C:\WINDOWS\SYSTEM32\CONFIG\DEFAULT" || root == @"C:\WINDOWS\SYSTEM32\CONFIG\SAM" || root == @"C:\WINDOWS\SYSTEM32\CONFIG\SECURITY" || root == @"C:\WINDOWS\SYSTEM32\CONFIG\SOFTWARE" || root == @"C:\WINDOWS\SYSTEM32\CONFIG\SYSTEM" || root == @"C:\WINDOWS\SYSTEM32\CONFIG\COMPONENTS" || root == @"C:\WINDOWS\BOOTSTAT.DAT" || root == @"<System Drive>\EFI\MICROSOFT\BOOT\BOOTSTAT.DAT" || root == @"C:\BOOT\BOOTSTAT.DAT" || root == @"C:\PAGEFILE.SYS" || root == @"C:\" || root == @"C:\WINDOWS" || root == @"C:\WINDOWS\SYSTEM32" || root == @"C:\WINDOWS\SYSTEM32\DRIVERS" || root == @"C:\USERS" || root == @"C:\WINDOWS\SYSTEM32\CONFIG")
+                        // folders is not caught here. Only the listed paths themselves, and any
+                        // user profile hive (NTUSER.DAT), are refused.
+                        if (root == @"C:\WINDOWS\SYSTEM32\CONFIG\DEFAULT" || root == @"C:\WINDOWS\SYSTEM32\CONFIG\SAM" || root == @"C:\WINDOWS\SYSTEM32\CONFIG\SECURITY" || root == @"C:\WINDOWS\SYSTEM32\CONFIG\SOFTWARE" || root == @"C:\WINDOWS\SYSTEM32\CONFIG\SYSTEM" || root == @"C:\WINDOWS\SYSTEM32\CONFIG\COMPONENTS" || root == @"C:\WINDOWS\BOOTSTAT.DAT" || root == @"C:\EFI\MICROSOFT\BOOT\BOOTSTAT.DAT" || root == @"C:\BOOT\BOOTSTAT.DAT" || root == @"C:\PAGEFILE.SYS" || root == @"C:\" || root == @"C:\WINDOWS" || root == @"C:\WINDOWS\SYSTEM32" || root == @"C:\WINDOWS\SYSTEM32\DRIVERS" || root == @"C:\USERS" || root == @"C:\WINDOWS\SYSTEM32\CONFIG" || root.Contains(@"\NTUSER.DAT"))
                         {
                             DialogResult dialogResult = MessageBox.Show("That is not a valid file exclusion.  Please refer to the UWF documentation on exclusions.  Would you like to review the UWF documentation now?", "UWF Documentation.  Invalid file exclusion", MessageBoxButtons.YesNo, MessageBoxIcon.Error);
                             if (dialogResult == DialogResult.Yes)
@@ -230,9 +230,9 @@ namespace _telveNiaNewUWF
             System.IO.File.AppendAllText(@"C:\Setup\uwffile.bat", line + Environment.NewLine);
             UWFExclusionsList.Items.Add(line);
 
-            // The telveNia key path follows the bitness of this process: the WOW6432Node path for a
-            // 64-bit process, the plain SOFTWARE path otherwise.
-            if (Environment.Is64BitProcess)
+            // The telveNia key path follows the bitness of Windows: the WOW6432Node path on 64-bit
+            // Windows, the plain SOFTWARE path otherwise.
+            if (Environment.Is64BitOperatingSystem)
             {
                 line = "uwfmgr Registry Add-exclusion \"HKEY_LOCAL_MACHINE\\SOFTWARE\\WOW6432Node\\telveNia\"";
                 System.IO.File.AppendAllText(@"C:\Setup\uwffile.bat", line + Environment.NewLine);
@@ -309,9 +309,9 @@ namespace _telveNiaNewUWF
             System.IO.File.AppendAllText(@"C:\Setup\uwffile.bat", line + Environment.NewLine);
             UWFExclusionsList.Items.Add(line);
 
-            // Same bitness rule as the registry entry above: Program Files (x86) for a 64-bit
-            // process, Program Files otherwise.
-            if (Environment.Is64BitProcess)
+            // Same bitness rule as the registry entry above: Program Files (x86) on 64-bit
+            // Windows, Program Files otherwise.
+            if (Environment.Is64BitOperatingSystem)
             {
                 line = "uwfmgr File Add-exclusion \"C:\\Program Files (x86)\\telveNia\"";
                 System.IO.File.AppendAllText(@"C:\Setup\uwffile.bat", line + Environment.NewLine);
@@ -482,17 +482,18 @@ namespace _telveNiaNewUWF
                 if (System.IO.File.Exists(sfd.FileName) == true)
                 {
                   
-                     // Deleted first because File.Copy without overwrite throws when the target
-                     // exists.
-                     System.IO.File.Delete(sfd.FileName);
                     FileInfo fileInfo = new FileInfo(@"C:\Setup\uwffile.bat");
 
+                    // An empty uwffile.bat leaves the existing file as it was.
                     if (fileInfo.Length == 0)
                     {
                         MessageBox.Show("Source File is empty.", "Source File Empty", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                     else if (fileInfo.Length > 0)
                     {
+                        // Deleted first because File.Copy without overwrite throws when the target
+                        // exists.
+                        System.IO.File.Delete(sfd.FileName);
                         System.IO.File.Copy(@"C:\Setup\uwffile.bat", sfd.FileName);
                         MessageBox.Show("Exclusions successfully exported.", "Exclusions Export Successful", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     }
@@ -566,10 +567,13 @@ namespace _telveNiaNewUWF
                     var startInfo = new ProcessStartInfo(@"C:\Setup\uwffilenew.bat");
                     startInfo.CreateNoWindow = true;
                     startInfo.UseShellExecute = false;
-                    Process.Start(startInfo);
-                    // This waits a fixed 5000 ms rather than for the batch to exit. The process
+                    // This waits for the batch to exit, however long its uwfmgr calls take, before
+                    // the reboot prompt, the deletion of the copy or the query below. The process
                     // exit code is not read before the success message.
-                    System.Threading.Thread.Sleep(5000);
+                    using (Process batch = Process.Start(startInfo))
+                    {
+                        batch.WaitForExit();
+                    }
 
                     AddRemoveComboBox.SelectedIndex = -1;
                     ExclusionBatchTypeCombobox.SelectedIndex = -1;
@@ -589,7 +593,7 @@ namespace _telveNiaNewUWF
                             startInfo = new ProcessStartInfo("shutdown", "-r -t 00");
                             startInfo.CreateNoWindow = true;
                             startInfo.UseShellExecute = false;
-                            Process.Start(startInfo);
+                            Process.Start(startInfo).Dispose();
                     }
 
                     if (dialogResult1 == DialogResult.No)
@@ -622,6 +626,7 @@ namespace _telveNiaNewUWF
                             Process process = Process.Start(info);
                             // ReadToEnd blocks the UI thread until uwfmgr closes its output.
                             string output = process.StandardOutput.ReadToEnd();
+                            process.Dispose();
                             filetextbox.Text = output;
 
                             // The same ProcessStartInfo is reused, and only Arguments changes for
@@ -636,6 +641,7 @@ namespace _telveNiaNewUWF
 
                             process = Process.Start(info);
                             string output1 = process.StandardOutput.ReadToEnd();
+                            process.Dispose();
                             regtextbox.Text = output1;
 
                             AddRemoveComboBox.Focus();

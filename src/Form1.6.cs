@@ -62,6 +62,7 @@ namespace _telveNiaNewUWF
             // ReadToEnd blocks the UI thread until cmd /C and uwfmgr exit and close the output
             // stream.
             string procResult = proc.StandardOutput.ReadToEnd();
+            proc.Dispose();
             filetextbox.Text = procResult;
 
             // The same ProcessStartInfo is reused; only Arguments differs from the first call.
@@ -74,6 +75,7 @@ namespace _telveNiaNewUWF
             psi.StandardOutputEncoding = System.Text.Encoding.Unicode;
             proc = System.Diagnostics.Process.Start(psi);
             string proceResult = proc.StandardOutput.ReadToEnd();
+            proc.Dispose();
             regtextbox.Text = proceResult;
 
         }
@@ -146,6 +148,7 @@ namespace _telveNiaNewUWF
             psi.StandardOutputEncoding = System.Text.Encoding.Unicode;
             Process proc = System.Diagnostics.Process.Start(psi);
             string procResult = proc.StandardOutput.ReadToEnd();
+            proc.Dispose();
             filetextbox.Text = procResult;
 
             // Same reuse of psi as above; only Arguments changes.
@@ -158,6 +161,7 @@ namespace _telveNiaNewUWF
             psi.StandardOutputEncoding = System.Text.Encoding.Unicode;
             proc = System.Diagnostics.Process.Start(psi);
             string proceResult = proc.StandardOutput.ReadToEnd();
+            proc.Dispose();
             regtextbox.Text = proceResult;
 
             //Create a uwffile.bat file if it doesn't exist!
@@ -272,16 +276,16 @@ namespace _telveNiaNewUWF
 
 
             }
-            // If the above WMI calls didn't work throw default values it their place.
+            // If the above WMI calls didn't work show the values as unknown.
             catch
             {
-                // Fallback values shown when any WMI call above throws, including a missing class
-                // or namespace.
-                currentstatus.Text = "Disabled";
-                type.Text = "RAM";
-                currentmax.Text = "1024";
-                currentwarning.Text = "512";
-                currentcritical.Text = "1024";
+                // Shown when any WMI call above throws, including a missing class or namespace.
+                // UWFStat, called again below, tells the user why.
+                currentstatus.Text = "Unknown";
+                type.Text = "Unknown";
+                currentmax.Text = "Unknown";
+                currentwarning.Text = "Unknown";
+                currentcritical.Text = "Unknown";
 
             }
 

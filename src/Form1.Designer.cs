@@ -166,6 +166,7 @@ namespace _telveNiaNewUWF
             // UWFIcon
             // 
             this.UWFIcon.ContextMenuStrip = this.contextMenuStrip1;
+            this.UWFIcon.Icon = this.Icon;
             this.UWFIcon.Text = "telveNia UWF Wizard";
             this.UWFIcon.Visible = true;
             this.UWFIcon.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.UWFIcon_MouseDoubleClick);

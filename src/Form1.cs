@@ -222,8 +222,9 @@ namespace _telveNiaNewUWF
         {
             InitializeComponent();
             UWFStat();
-            // Only the two exact strings written by UWFStat are handled. Any other text leaves the
-            // buttons, tray icon and menu items in their designer state.
+            // Only the exact strings "Enabled" and "Disabled" are handled. Any other text, such as
+            // the "Unknown" that UWFStat writes when WMI fails, leaves the buttons, tray icon and
+            // menu items in their designer state.
             if (currentstatus.Text == "Enabled")
             {
                 DisableUWF.Visible = true;
@@ -303,6 +304,16 @@ namespace _telveNiaNewUWF
             Rectangle r = e.Bounds;
             r = new Rectangle(r.X, r.Y + 4, r.Width, r.Height - 4);//this moves the text down 4 pixels so it looks compatible with visual styles.
             e.Graphics.DrawString(TabName, TabFont, ForeBrush, r, sf);
+            sf.Dispose();
+            BackBrush.Dispose();
+            if (ForeBrush != Brushes.Orange)
+            {
+                ForeBrush.Dispose();
+            }
+            if (TabFont != e.Font)
+            {
+                TabFont.Dispose();
+            }
         }
 
         /// <summary>
@@ -437,15 +448,17 @@ namespace _telveNiaNewUWF
                     currentcritical.Text = inst.GetPropertyValue("CriticalOverlayThreshold").ToString();
                 }
             }
-            catch
+            catch (Exception ex)
             {
-                currentstatus.Text = "Enabled";
-                nextstatus.Text = "Enabled" ;
-                overlay.Text = "RAM" ;
-                maxsize.Text = "1024";
-                warningsize.Text = "512";
-                criticalthresh.Text = "1024";
-
+                // The state could not be read, so none is shown: the constructor then leaves the
+                // buttons, tray icon and menu items in their designer state.
+                currentstatus.Text = "Unknown";
+                nextstatus.Text = "Unknown" ;
+                overlay.Text = "Unknown" ;
+                maxsize.Text = "Unknown";
+                warningsize.Text = "Unknown";
+                criticalthresh.Text = "Unknown";
+                MessageBox.Show("The Unified Write Filter status could not be read." + Environment.NewLine + Environment.NewLine + ex.Message, "UWF Status Unavailable", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }   
         }
 

@@ -60,6 +60,15 @@ namespace telveNiaNewUWF.Tests
                 Assert.True(w.Get<ToolStripMenuItem>("enableUWFToolStripMenuItem").Available);
                 Assert.False(w.Get<ToolStripMenuItem>("disableToolStripMenuItem").Available);
             });
+            Wizard.Run(w =>
+            {
+                // A WMI read that fails is told, and no filter state is shown in its place.
+                w.SetState("UWF_Overlay.OverlayConsumption", "n/a");
+                w.Start("OK", "OK", "OK");
+                Assert.Equal(Enumerable.Repeat("UWF Status Unavailable", 3), w.Titles);
+                Assert.Equal(new[] { "Unknown", "Unknown", "Unknown" }, new[] { "currentstatus", "nextstatus", "maxsize" }.Select(w.Text));
+                Assert.Equal("telveNia UWF Wizard", w.Get<NotifyIcon>("UWFIcon").Text);
+            });
         }
 
         [Fact]
@@ -207,6 +216,8 @@ namespace telveNiaNewUWF.Tests
             Wizard.Run(w =>
             {
                 QueueData(w);
+                // A batch that outlasts a fixed wait is still applied before the reboot prompt.
+                w.Slow("uwfmgr", "Add-exclusion", 6);
                 w.Click("OkBtn", "Yes", "No");
                 Assert.Equal(@"C:\Data", w.State("file-exclusions"));
                 Assert.Contains(@"C:\Data", w.Text("filetextbox"));
@@ -262,6 +273,9 @@ namespace telveNiaNewUWF.Tests
                 w.Open("OverlaySettings");
                 w.Pick("FreeSpacePass", 0);
                 w.Click("OverlayBatchApplyBtn", "Yes");
+                w.Click("button2", "Yes", "Cancel");
+                Assert.DoesNotContain(w.Titles, t => t.Contains("Export Successful"));
+                Assert.False(File.Exists(w.At("10zigexportoverlay.bat")));
                 ExportImportAndClear(w, "OverlayList", "uwfoverlay.bat", "button2", "button3", "uwfmgr overlay set-passthrough on", "uwfmgr overlay set-warningthreshold 256");
             });
         }

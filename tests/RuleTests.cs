@@ -16,6 +16,7 @@ namespace telveNiaNewUWF.Tests
             Wizard.Run(w =>
             {
                 Directory.CreateDirectory(w.At(@"C:\Windows"));
+                File.WriteAllText(w.At(@"C:\Users\Default\NTUSER.DAT"), "");
                 Registry.LocalMachine.CreateSubKey("SOFTWARE").Close();
                 w.Start();
                 w.Open("RegFileExclusions");
@@ -25,6 +26,7 @@ namespace telveNiaNewUWF.Tests
                     new { Type = 0, Text = "C:\\Data\" /x", Answer = "OK", Title = "Invalid Exclusion" },
                     new { Type = 0, Text = @"C:\Windows", Answer = "No", Title = Documentation },
                     new { Type = 0, Text = @"C:\Users\kiosk\NTUSER.DAT", Answer = "No", Title = Documentation },
+                    new { Type = 0, Text = @"C:\Users\Default\NTUSER.DAT", Answer = "No", Title = Documentation },
                     new { Type = 0, Text = @"C:\Missing", Answer = "OK", Title = "Invalid File or Directory Exclusion" },
                     new { Type = 1, Text = @"SOFTWARE\Missing", Answer = "OK", Title = "Invalid exclusion" },
                     new { Type = 1, Text = "SOFTWARE", Answer = "No", Title = Documentation },

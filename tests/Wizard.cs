@@ -232,6 +232,14 @@ namespace telveNiaNewUWF.Tests
             get { return State("launched.log") ?? ""; }
         }
 
+        /// <summary>Makes a stand-in of stubs/bin take this long over the verb named, as a busy thin client would.</summary>
+        public void Slow(string program, string verb, int seconds)
+        {
+            string script = At(Path.Combine("bin", program));
+            File.WriteAllText(script, "#!/bin/sh\n[ \"$2\" = \"" + verb + "\" ] && sleep " + seconds + "\nexec \"" + Path.Combine(Root, "stubs", "bin", program) + "\" \"$@\"\n");
+            Process.Start("chmod", "+x " + script).WaitForExit();
+        }
+
         /// <summary>Waits for a started batch to leave what it writes.</summary>
         public void WaitFor(Func<bool> done)
         {
