@@ -12,17 +12,17 @@ namespace _telveNiaNewUWF
         {
             this.components = new System.ComponentModel.Container();
             this.HelpStrip = new System.Windows.Forms.MenuStrip();
-            this.toolStripMenuItem3 = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem4 = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem5 = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem6 = new System.Windows.Forms.ToolStripMenuItem();
+            this.helpToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.userGuideToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.helpAboutToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.quickExitToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.UWFIcon = new System.Windows.Forms.NotifyIcon(this.components);
             this.contextMenuStrip1 = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.enableUWFToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.disableToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.configurationToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem2 = new System.Windows.Forms.ToolStripMenuItem();
+            this.trayAboutToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.hideToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.exitToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
             this.UWFControl = new System.Windows.Forms.TabControl();
             this.UWFStatus = new System.Windows.Forms.TabPage();
@@ -54,7 +54,7 @@ namespace _telveNiaNewUWF
             this.ServiceGrpBx = new System.Windows.Forms.GroupBox();
             this.enablewindowslbl = new System.Windows.Forms.Label();
             this.EnableService = new System.Windows.Forms.Button();
-            this.linkLabel1 = new System.Windows.Forms.LinkLabel();
+            this.UWFFAQLink = new System.Windows.Forms.LinkLabel();
             this.groupBox27 = new System.Windows.Forms.GroupBox();
             this.label11 = new System.Windows.Forms.Label();
             this.currentUWFTextBox1 = new System.Windows.Forms.TextBox();
@@ -70,7 +70,7 @@ namespace _telveNiaNewUWF
             this.AvailRam = new System.Windows.Forms.TextBox();
             this.availDiskLbl = new System.Windows.Forms.Label();
             this.AvailDisk = new System.Windows.Forms.TextBox();
-            this.linkLabel2 = new System.Windows.Forms.LinkLabel();
+            this.OverlayFAQLink = new System.Windows.Forms.LinkLabel();
             this.label35 = new System.Windows.Forms.Label();
             this.BatchOverlayTypeCombo = new System.Windows.Forms.ComboBox();
             this.label36 = new System.Windows.Forms.Label();
@@ -83,9 +83,9 @@ namespace _telveNiaNewUWF
             this.FreeSpacePass = new System.Windows.Forms.ComboBox();
             this.OverlayBatchApplyBtn = new System.Windows.Forms.Button();
             this.OverlayList = new System.Windows.Forms.ListBox();
-            this.button1 = new System.Windows.Forms.Button();
-            this.button3 = new System.Windows.Forms.Button();
-            this.button2 = new System.Windows.Forms.Button();
+            this.RemoveOverlayBtn = new System.Windows.Forms.Button();
+            this.ImportOverlayBtn = new System.Windows.Forms.Button();
+            this.ExportOverlayBtn = new System.Windows.Forms.Button();
             this.ApplyImportBtn = new System.Windows.Forms.Button();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.label9 = new System.Windows.Forms.Label();
@@ -102,8 +102,8 @@ namespace _telveNiaNewUWF
             this.importBtn = new System.Windows.Forms.Button();
             this.exportBtn = new System.Windows.Forms.Button();
             this.OkBtn = new System.Windows.Forms.Button();
-            this.ExlusionsNotAllowed = new System.Windows.Forms.LinkLabel();
-            this.linkLabel3 = new System.Windows.Forms.LinkLabel();
+            this.ExclusionsNotAllowed = new System.Windows.Forms.LinkLabel();
+            this.UWFDocumentationLink = new System.Windows.Forms.LinkLabel();
             this.label29 = new System.Windows.Forms.Label();
             this.filetextbox = new System.Windows.Forms.RichTextBox();
             this.label30 = new System.Windows.Forms.Label();
@@ -125,43 +125,43 @@ namespace _telveNiaNewUWF
             // HelpStrip
             // 
             this.HelpStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.toolStripMenuItem3,
-            this.toolStripMenuItem6});
+            this.helpToolStripMenuItem,
+            this.quickExitToolStripMenuItem});
             this.HelpStrip.Location = new System.Drawing.Point(0, 0);
             this.HelpStrip.Name = "HelpStrip";
             this.HelpStrip.Size = new System.Drawing.Size(784, 24);
             this.HelpStrip.TabIndex = 1;
             this.HelpStrip.Text = "HelpStrip";
             // 
-            // toolStripMenuItem3
+            // helpToolStripMenuItem
             // 
-            this.toolStripMenuItem3.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.toolStripMenuItem4,
-            this.toolStripMenuItem5});
-            this.toolStripMenuItem3.Name = "toolStripMenuItem3";
-            this.toolStripMenuItem3.Size = new System.Drawing.Size(44, 20);
-            this.toolStripMenuItem3.Text = "Help";
+            this.helpToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.userGuideToolStripMenuItem,
+            this.helpAboutToolStripMenuItem});
+            this.helpToolStripMenuItem.Name = "helpToolStripMenuItem";
+            this.helpToolStripMenuItem.Size = new System.Drawing.Size(44, 20);
+            this.helpToolStripMenuItem.Text = "Help";
             // 
-            // toolStripMenuItem4
+            // userGuideToolStripMenuItem
             // 
-            this.toolStripMenuItem4.Name = "toolStripMenuItem4";
-            this.toolStripMenuItem4.Size = new System.Drawing.Size(180, 22);
-            this.toolStripMenuItem4.Text = "User Guide";
-            this.toolStripMenuItem4.Click += new System.EventHandler(this.toolStripMenuItem4_Click);
+            this.userGuideToolStripMenuItem.Name = "userGuideToolStripMenuItem";
+            this.userGuideToolStripMenuItem.Size = new System.Drawing.Size(180, 22);
+            this.userGuideToolStripMenuItem.Text = "User Guide";
+            this.userGuideToolStripMenuItem.Click += new System.EventHandler(this.userGuideToolStripMenuItem_Click);
             // 
-            // toolStripMenuItem5
+            // helpAboutToolStripMenuItem
             // 
-            this.toolStripMenuItem5.Name = "toolStripMenuItem5";
-            this.toolStripMenuItem5.Size = new System.Drawing.Size(180, 22);
-            this.toolStripMenuItem5.Text = "About";
-            this.toolStripMenuItem5.Click += new System.EventHandler(this.toolStripMenuItem5_Click);
+            this.helpAboutToolStripMenuItem.Name = "helpAboutToolStripMenuItem";
+            this.helpAboutToolStripMenuItem.Size = new System.Drawing.Size(180, 22);
+            this.helpAboutToolStripMenuItem.Text = "About";
+            this.helpAboutToolStripMenuItem.Click += new System.EventHandler(this.helpAboutToolStripMenuItem_Click);
             // 
-            // toolStripMenuItem6
+            // quickExitToolStripMenuItem
             // 
-            this.toolStripMenuItem6.Name = "toolStripMenuItem6";
-            this.toolStripMenuItem6.Size = new System.Drawing.Size(37, 20);
-            this.toolStripMenuItem6.Text = "Exit";
-            this.toolStripMenuItem6.Click += new System.EventHandler(this.toolStripMenuItem6_Click);
+            this.quickExitToolStripMenuItem.Name = "quickExitToolStripMenuItem";
+            this.quickExitToolStripMenuItem.Size = new System.Drawing.Size(37, 20);
+            this.quickExitToolStripMenuItem.Text = "Exit";
+            this.quickExitToolStripMenuItem.Click += new System.EventHandler(this.quickExitToolStripMenuItem_Click);
             // 
             // UWFIcon
             // 
@@ -177,8 +177,8 @@ namespace _telveNiaNewUWF
             this.enableUWFToolStripMenuItem,
             this.disableToolStripMenuItem,
             this.configurationToolStripMenuItem,
-            this.toolStripMenuItem1,
-            this.toolStripMenuItem2,
+            this.trayAboutToolStripMenuItem,
+            this.hideToolStripMenuItem,
             this.exitToolStripMenuItem1});
             this.contextMenuStrip1.Name = "contextMenuStrip1";
             this.contextMenuStrip1.Size = new System.Drawing.Size(181, 136);
@@ -195,7 +195,7 @@ namespace _telveNiaNewUWF
             this.disableToolStripMenuItem.Name = "disableToolStripMenuItem";
             this.disableToolStripMenuItem.Size = new System.Drawing.Size(180, 22);
             this.disableToolStripMenuItem.Text = "Disable UWF";
-            this.disableToolStripMenuItem.Click += new System.EventHandler(this._1);
+            this.disableToolStripMenuItem.Click += new System.EventHandler(this.disableToolStripMenuItem_Click_1);
             // 
             // configurationToolStripMenuItem
             // 
@@ -204,19 +204,19 @@ namespace _telveNiaNewUWF
             this.configurationToolStripMenuItem.Text = "Configuration";
             this.configurationToolStripMenuItem.Click += new System.EventHandler(this.configurationToolStripMenuItem_Click_1);
             // 
-            // toolStripMenuItem1
+            // trayAboutToolStripMenuItem
             // 
-            this.toolStripMenuItem1.Name = "toolStripMenuItem1";
-            this.toolStripMenuItem1.Size = new System.Drawing.Size(180, 22);
-            this.toolStripMenuItem1.Text = "About";
-            this.toolStripMenuItem1.Click += new System.EventHandler(this.toolStripMenuItem1_Click);
+            this.trayAboutToolStripMenuItem.Name = "trayAboutToolStripMenuItem";
+            this.trayAboutToolStripMenuItem.Size = new System.Drawing.Size(180, 22);
+            this.trayAboutToolStripMenuItem.Text = "About";
+            this.trayAboutToolStripMenuItem.Click += new System.EventHandler(this.trayAboutToolStripMenuItem_Click);
             // 
-            // toolStripMenuItem2
+            // hideToolStripMenuItem
             // 
-            this.toolStripMenuItem2.Name = "toolStripMenuItem2";
-            this.toolStripMenuItem2.Size = new System.Drawing.Size(180, 22);
-            this.toolStripMenuItem2.Text = "Hide";
-            this.toolStripMenuItem2.Click += new System.EventHandler(this.toolStripMenuItem2_Click);
+            this.hideToolStripMenuItem.Name = "hideToolStripMenuItem";
+            this.hideToolStripMenuItem.Size = new System.Drawing.Size(180, 22);
+            this.hideToolStripMenuItem.Text = "Hide";
+            this.hideToolStripMenuItem.Click += new System.EventHandler(this.hideToolStripMenuItem_Click);
             // 
             // exitToolStripMenuItem1
             // 
@@ -240,13 +240,13 @@ namespace _telveNiaNewUWF
             this.UWFControl.Size = new System.Drawing.Size(784, 537);
             this.UWFControl.SizeMode = System.Windows.Forms.TabSizeMode.Fixed;
             this.UWFControl.TabIndex = 0;
-            this.UWFControl.DrawItem += new System.Windows.Forms.DrawItemEventHandler(this.tabControl1_DrawItem);
+            this.UWFControl.DrawItem += new System.Windows.Forms.DrawItemEventHandler(this.UWFControl_DrawItem);
             // 
             // UWFStatus
             // 
             this.UWFStatus.Controls.Add(this.UWFStatusGB);
             this.UWFStatus.Controls.Add(this.ServiceGrpBx);
-            this.UWFStatus.Controls.Add(this.linkLabel1);
+            this.UWFStatus.Controls.Add(this.UWFFAQLink);
             this.UWFStatus.Location = new System.Drawing.Point(4, 26);
             this.UWFStatus.Name = "UWFStatus";
             this.UWFStatus.Padding = new System.Windows.Forms.Padding(3);
@@ -262,7 +262,7 @@ namespace _telveNiaNewUWF
             this.OverlaySettings.Controls.Add(this.AvailRam);
             this.OverlaySettings.Controls.Add(this.availDiskLbl);
             this.OverlaySettings.Controls.Add(this.AvailDisk);
-            this.OverlaySettings.Controls.Add(this.linkLabel2);
+            this.OverlaySettings.Controls.Add(this.OverlayFAQLink);
             this.OverlaySettings.Controls.Add(this.label35);
             this.OverlaySettings.Controls.Add(this.BatchOverlayTypeCombo);
             this.OverlaySettings.Controls.Add(this.label36);
@@ -275,9 +275,9 @@ namespace _telveNiaNewUWF
             this.OverlaySettings.Controls.Add(this.FreeSpacePass);
             this.OverlaySettings.Controls.Add(this.OverlayBatchApplyBtn);
             this.OverlaySettings.Controls.Add(this.OverlayList);
-            this.OverlaySettings.Controls.Add(this.button1);
-            this.OverlaySettings.Controls.Add(this.button3);
-            this.OverlaySettings.Controls.Add(this.button2);
+            this.OverlaySettings.Controls.Add(this.RemoveOverlayBtn);
+            this.OverlaySettings.Controls.Add(this.ImportOverlayBtn);
+            this.OverlaySettings.Controls.Add(this.ExportOverlayBtn);
             this.OverlaySettings.Controls.Add(this.ApplyImportBtn);
             this.OverlaySettings.Location = new System.Drawing.Point(4, 26);
             this.OverlaySettings.Name = "OverlaySettings";
@@ -290,8 +290,8 @@ namespace _telveNiaNewUWF
             // RegFileExclusions
             // 
             this.RegFileExclusions.Controls.Add(this.groupBox1);
-            this.RegFileExclusions.Controls.Add(this.ExlusionsNotAllowed);
-            this.RegFileExclusions.Controls.Add(this.linkLabel3);
+            this.RegFileExclusions.Controls.Add(this.ExclusionsNotAllowed);
+            this.RegFileExclusions.Controls.Add(this.UWFDocumentationLink);
             this.RegFileExclusions.Location = new System.Drawing.Point(4, 26);
             this.RegFileExclusions.Name = "RegFileExclusions";
             this.RegFileExclusions.Padding = new System.Windows.Forms.Padding(3);
@@ -557,16 +557,16 @@ namespace _telveNiaNewUWF
             this.EnableService.UseVisualStyleBackColor = true;
             this.EnableService.Click += new System.EventHandler(this.EnableService_Click);
             // 
-            // linkLabel1
+            // UWFFAQLink
             // 
-            this.linkLabel1.AutoSize = true;
-            this.linkLabel1.Location = new System.Drawing.Point(500, 225);
-            this.linkLabel1.Name = "linkLabel1";
-            this.linkLabel1.Size = new System.Drawing.Size(46, 13);
-            this.linkLabel1.TabIndex = 2;
-            this.linkLabel1.TabStop = true;
-            this.linkLabel1.Text = "UWF FAQ";
-            this.linkLabel1.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabel1_LinkClicked_1);
+            this.UWFFAQLink.AutoSize = true;
+            this.UWFFAQLink.Location = new System.Drawing.Point(500, 225);
+            this.UWFFAQLink.Name = "UWFFAQLink";
+            this.UWFFAQLink.Size = new System.Drawing.Size(46, 13);
+            this.UWFFAQLink.TabIndex = 2;
+            this.UWFFAQLink.TabStop = true;
+            this.UWFFAQLink.Text = "UWF FAQ";
+            this.UWFFAQLink.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.UWFFAQLink_LinkClicked_1);
             // 
             // groupBox27
             // 
@@ -708,16 +708,16 @@ namespace _telveNiaNewUWF
             this.AvailDisk.TabIndex = 4;
             this.AvailDisk.Text = "0";
             // 
-            // linkLabel2
+            // OverlayFAQLink
             // 
-            this.linkLabel2.AutoSize = true;
-            this.linkLabel2.Location = new System.Drawing.Point(18, 285);
-            this.linkLabel2.Name = "linkLabel2";
-            this.linkLabel2.Size = new System.Drawing.Size(46, 13);
-            this.linkLabel2.TabIndex = 5;
-            this.linkLabel2.TabStop = true;
-            this.linkLabel2.Text = "UWF FAQ";
-            this.linkLabel2.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabel2_LinkClicked_1);
+            this.OverlayFAQLink.AutoSize = true;
+            this.OverlayFAQLink.Location = new System.Drawing.Point(18, 285);
+            this.OverlayFAQLink.Name = "OverlayFAQLink";
+            this.OverlayFAQLink.Size = new System.Drawing.Size(46, 13);
+            this.OverlayFAQLink.TabIndex = 5;
+            this.OverlayFAQLink.TabStop = true;
+            this.OverlayFAQLink.Text = "UWF FAQ";
+            this.OverlayFAQLink.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.OverlayFAQLink_LinkClicked_1);
             // 
             // label35
             // 
@@ -829,35 +829,35 @@ namespace _telveNiaNewUWF
             this.OverlayList.Size = new System.Drawing.Size(436, 264);
             this.OverlayList.TabIndex = 17;
             // 
-            // button1
+            // RemoveOverlayBtn
             // 
-            this.button1.Location = new System.Drawing.Point(330, 450);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(80, 25);
-            this.button1.TabIndex = 18;
-            this.button1.Text = "Remove";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.button1_Click_2);
+            this.RemoveOverlayBtn.Location = new System.Drawing.Point(330, 450);
+            this.RemoveOverlayBtn.Name = "RemoveOverlayBtn";
+            this.RemoveOverlayBtn.Size = new System.Drawing.Size(80, 25);
+            this.RemoveOverlayBtn.TabIndex = 18;
+            this.RemoveOverlayBtn.Text = "Remove";
+            this.RemoveOverlayBtn.UseVisualStyleBackColor = true;
+            this.RemoveOverlayBtn.Click += new System.EventHandler(this.RemoveOverlayBtn_Click_1);
             // 
-            // button3
+            // ImportOverlayBtn
             // 
-            this.button3.Location = new System.Drawing.Point(420, 450);
-            this.button3.Name = "button3";
-            this.button3.Size = new System.Drawing.Size(80, 25);
-            this.button3.TabIndex = 19;
-            this.button3.Text = "Import";
-            this.button3.UseVisualStyleBackColor = true;
-            this.button3.Click += new System.EventHandler(this.button3_Click_1);
+            this.ImportOverlayBtn.Location = new System.Drawing.Point(420, 450);
+            this.ImportOverlayBtn.Name = "ImportOverlayBtn";
+            this.ImportOverlayBtn.Size = new System.Drawing.Size(80, 25);
+            this.ImportOverlayBtn.TabIndex = 19;
+            this.ImportOverlayBtn.Text = "Import";
+            this.ImportOverlayBtn.UseVisualStyleBackColor = true;
+            this.ImportOverlayBtn.Click += new System.EventHandler(this.ImportOverlayBtn_Click_1);
             // 
-            // button2
+            // ExportOverlayBtn
             // 
-            this.button2.Location = new System.Drawing.Point(510, 450);
-            this.button2.Name = "button2";
-            this.button2.Size = new System.Drawing.Size(80, 25);
-            this.button2.TabIndex = 20;
-            this.button2.Text = "Export";
-            this.button2.UseVisualStyleBackColor = true;
-            this.button2.Click += new System.EventHandler(this.button2_Click_3);
+            this.ExportOverlayBtn.Location = new System.Drawing.Point(510, 450);
+            this.ExportOverlayBtn.Name = "ExportOverlayBtn";
+            this.ExportOverlayBtn.Size = new System.Drawing.Size(80, 25);
+            this.ExportOverlayBtn.TabIndex = 20;
+            this.ExportOverlayBtn.Text = "Export";
+            this.ExportOverlayBtn.UseVisualStyleBackColor = true;
+            this.ExportOverlayBtn.Click += new System.EventHandler(this.ExportOverlayBtn_Click_1);
             // 
             // ApplyImportBtn
             // 
@@ -1028,27 +1028,27 @@ namespace _telveNiaNewUWF
             this.OkBtn.UseVisualStyleBackColor = true;
             this.OkBtn.Click += new System.EventHandler(this.OkBtn_Click_1);
             // 
-            // ExlusionsNotAllowed
+            // ExclusionsNotAllowed
             // 
-            this.ExlusionsNotAllowed.AutoSize = true;
-            this.ExlusionsNotAllowed.Location = new System.Drawing.Point(12, 470);
-            this.ExlusionsNotAllowed.Name = "ExlusionsNotAllowed";
-            this.ExlusionsNotAllowed.Size = new System.Drawing.Size(136, 13);
-            this.ExlusionsNotAllowed.TabIndex = 1;
-            this.ExlusionsNotAllowed.TabStop = true;
-            this.ExlusionsNotAllowed.Text = "Exclusions not allowed";
-            this.ExlusionsNotAllowed.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabel2_LinkClicked_2);
+            this.ExclusionsNotAllowed.AutoSize = true;
+            this.ExclusionsNotAllowed.Location = new System.Drawing.Point(12, 470);
+            this.ExclusionsNotAllowed.Name = "ExclusionsNotAllowed";
+            this.ExclusionsNotAllowed.Size = new System.Drawing.Size(136, 13);
+            this.ExclusionsNotAllowed.TabIndex = 1;
+            this.ExclusionsNotAllowed.TabStop = true;
+            this.ExclusionsNotAllowed.Text = "Exclusions not allowed";
+            this.ExclusionsNotAllowed.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.ExclusionsNotAllowed_LinkClicked);
             // 
-            // linkLabel3
+            // UWFDocumentationLink
             // 
-            this.linkLabel3.AutoSize = true;
-            this.linkLabel3.Location = new System.Drawing.Point(200, 470);
-            this.linkLabel3.Name = "linkLabel3";
-            this.linkLabel3.Size = new System.Drawing.Size(106, 13);
-            this.linkLabel3.TabIndex = 2;
-            this.linkLabel3.TabStop = true;
-            this.linkLabel3.Text = "UWF documentation";
-            this.linkLabel3.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabel3_LinkClicked_1);
+            this.UWFDocumentationLink.AutoSize = true;
+            this.UWFDocumentationLink.Location = new System.Drawing.Point(200, 470);
+            this.UWFDocumentationLink.Name = "UWFDocumentationLink";
+            this.UWFDocumentationLink.Size = new System.Drawing.Size(106, 13);
+            this.UWFDocumentationLink.TabIndex = 2;
+            this.UWFDocumentationLink.TabStop = true;
+            this.UWFDocumentationLink.Text = "UWF documentation";
+            this.UWFDocumentationLink.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.UWFDocumentationLink_LinkClicked_1);
             // 
             // label29
             // 

@@ -630,7 +630,7 @@ namespace _telveNiaNewUWF
         /// Imports a chosen .bat into OverlayList and uwfoverlay.bat. It follows the same copy,
         /// drop-first-line, and append steps as the exclusion import.
         /// </summary>
-        private void button3_Click(object sender, EventArgs e)
+        private void ImportOverlayBtn_Click(object sender, EventArgs e)
         {
             OpenFileDialog importoFd1 = new OpenFileDialog
             {

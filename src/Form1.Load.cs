@@ -10,12 +10,12 @@ namespace _telveNiaNewUWF
 {
     public partial class Form1 : Form
     {
-        private void linkLabel2_LinkClicked_2(object sender, LinkLabelLinkClickedEventArgs e)
+        private void ExclusionsNotAllowed_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             Process.Start("https://msdn.microsoft.com/en-us/windows/hardware/commercialize/customize/enterprise/unified-write-filter");
         }
 
-        private void linkLabel3_LinkClicked_1(object sender, LinkLabelLinkClickedEventArgs e)
+        private void UWFDocumentationLink_LinkClicked_1(object sender, LinkLabelLinkClickedEventArgs e)
         {
             //Shell Out UWF Documentation Link
             Process.Start("https://www.uwf-vendor.example/unified-write-filter/ ");
@@ -81,7 +81,7 @@ namespace _telveNiaNewUWF
         }
         //Help Documentation
 
-        private void toolStripMenuItem4_Click(object sender, EventArgs e)
+        private void userGuideToolStripMenuItem_Click(object sender, EventArgs e)
         {
             
             Process helpdoc = new Process();
@@ -91,7 +91,7 @@ namespace _telveNiaNewUWF
             helpdoc.Start();
         }
 
-        private void toolStripMenuItem5_Click(object sender, EventArgs e)
+        private void helpAboutToolStripMenuItem_Click(object sender, EventArgs e)
         {
             // Version is used here as a form; ShowDialog blocks until it closes.
             Version about = new Version();
@@ -100,7 +100,7 @@ namespace _telveNiaNewUWF
 
         //Quick Exit
 
-        private void toolStripMenuItem6_Click(object sender, EventArgs e)
+        private void quickExitToolStripMenuItem_Click(object sender, EventArgs e)
         {
             
             UWFExclusionsList.Items.Clear();

@@ -22,7 +22,7 @@ namespace _telveNiaNewUWF
         /// Exports the working script to a chosen .bat file. On No, offers to reset it to the
         /// header line and clear the list.
         /// </summary>
-        private void button2_Click_2(object sender, EventArgs e)
+        private void ExportOverlayBtn_Click(object sender, EventArgs e)
         {
             DialogResult export_answer = MessageBox.Show("Do you wish to export the file", "Export File", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 
@@ -88,7 +88,7 @@ namespace _telveNiaNewUWF
 
         }
 
-        private void button1_Click_1(object sender, EventArgs e)
+        private void RemoveOverlayBtn_Click(object sender, EventArgs e)
         {
             if (OverlayList.SelectedItems.Count != -1)
             {
@@ -463,7 +463,7 @@ namespace _telveNiaNewUWF
         }
 
         //remove button overlay
-        private void button1_Click_2(object sender, EventArgs e)
+        private void RemoveOverlayBtn_Click_1(object sender, EventArgs e)
         {
             if (OverlayList.SelectedItems.Count != -1)
             {
@@ -498,7 +498,7 @@ namespace _telveNiaNewUWF
         }
 
         //import button (overlay)
-        private void button3_Click_1(object sender, EventArgs e)
+        private void ImportOverlayBtn_Click_1(object sender, EventArgs e)
 
         {
 
@@ -592,7 +592,7 @@ namespace _telveNiaNewUWF
         /// Exports the working script and refuses when it is empty. On No, offers to empty it and
         /// clear the list.
         /// </summary>
-        private void button2_Click_3(object sender, EventArgs e)
+        private void ExportOverlayBtn_Click_1(object sender, EventArgs e)
         {
             DialogResult import_answer = MessageBox.Show("Do you wish to export the file", "Export File", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 

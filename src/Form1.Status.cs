@@ -227,7 +227,7 @@ namespace _telveNiaNewUWF
             System.Diagnostics.Process.Start(@"C:\Setup\exclusions.bat");
         }
 
-        private void linkLabel2_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        private void OverlayFAQLink_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             Process.Start("msedge.exe", "http://www.telvenia.example/telvenia-uwfconfig1");
         }
@@ -357,12 +357,12 @@ namespace _telveNiaNewUWF
 
         }
 
-        private void linkLabel3_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        private void UWFDocumentationLink_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             Process.Start("https://www.telvenia.example/resources/support_faq/unified-write-filter/");
         }
 
-        private void linkLabel2_LinkClicked_1(object sender, LinkLabelLinkClickedEventArgs e)
+        private void OverlayFAQLink_LinkClicked_1(object sender, LinkLabelLinkClickedEventArgs e)
         {
             Process.Start("https://www.telvenia.example/resources/support_faq/unified-write-filter/");
         }

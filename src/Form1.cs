@@ -49,16 +49,16 @@ namespace _telveNiaNewUWF
         private TabPage RegFileExclusions;
         private TabPage OverlaySettings;
         private ImageList imageList1;
-        private ToolStripMenuItem toolStripMenuItem1;
-        private ToolStripMenuItem toolStripMenuItem2;
+        private ToolStripMenuItem trayAboutToolStripMenuItem;
+        private ToolStripMenuItem hideToolStripMenuItem;
         private NotifyIcon UWFIcon;
         private ContextMenuStrip contextMenuStrip1;
         private ToolStripMenuItem enableUWFToolStripMenuItem;
         private ToolStripMenuItem disableToolStripMenuItem;
         private ToolStripMenuItem configurationToolStripMenuItem;
         private ToolStripMenuItem exitToolStripMenuItem1;
-        private LinkLabel ExlusionsNotAllowed;
-        private LinkLabel linkLabel1;
+        private LinkLabel ExclusionsNotAllowed;
+        private LinkLabel UWFFAQLink;
         private TabPage UWFStatus;
         private GroupBox ServiceGrpBx;
         private Label enablewindowslbl;
@@ -99,13 +99,13 @@ namespace _telveNiaNewUWF
         private TextBox currentUWFTextBox1;
         private ListBox OverlayList;
         private Button ApplyImportBtn;
-        private Button button1;
+        private Button RemoveOverlayBtn;
         private TextBox AvailDisk;
         private Label availDiskLbl;
         private TextBox AvailRam;
         private Label availRAMLbl;
-        private Button button2;
-        private Button button3;
+        private Button ExportOverlayBtn;
+        private Button ImportOverlayBtn;
         private ComboBox FreeSpacePass;
         private Label label33;
         private Button OverlayBatchApplyBtn;
@@ -117,8 +117,8 @@ namespace _telveNiaNewUWF
         private TextBox batchCriticalThresholdText;
         private ComboBox BatchOverlayTypeCombo;
         private Label label35;
-        private LinkLabel linkLabel2;
-        private LinkLabel linkLabel3;
+        private LinkLabel OverlayFAQLink;
+        private LinkLabel UWFDocumentationLink;
         private GroupBox groupBox1;
         private Button importRecBtn;
         private Button exportBtn;
@@ -210,10 +210,10 @@ namespace _telveNiaNewUWF
         private ToolTip toolTip66;
         private ToolTip toolTip67;
         private ToolTip toolTip70;
-        private ToolStripMenuItem toolStripMenuItem3;
-        private ToolStripMenuItem toolStripMenuItem4;
-        private ToolStripMenuItem toolStripMenuItem5;
-        private ToolStripMenuItem toolStripMenuItem6;
+        private ToolStripMenuItem helpToolStripMenuItem;
+        private ToolStripMenuItem userGuideToolStripMenuItem;
+        private ToolStripMenuItem helpAboutToolStripMenuItem;
+        private ToolStripMenuItem quickExitToolStripMenuItem;
         private Panel panel1;
         private TextBox textBox1;
         private ToolTip toolTip71;
@@ -273,7 +273,7 @@ namespace _telveNiaNewUWF
         /// Owner-draws each tab with black backgrounds. The selected tab gets a bold font and
         /// orange text, and the other tabs get dark orange text.
         /// </summary>
-        private void tabControl1_DrawItem(object sender, DrawItemEventArgs e)
+        private void UWFControl_DrawItem(object sender, DrawItemEventArgs e)
         {
             Font TabFont;
             Brush BackBrush;
@@ -548,7 +548,7 @@ namespace _telveNiaNewUWF
             this.Hide();
         }
 
-        private void linkLabel1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        private void UWFFAQLink_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             Process.Start("iexplore.exe", "https://www.vendor.example/resources/support_faq/unified-write-filter/");
         }
@@ -574,13 +574,13 @@ namespace _telveNiaNewUWF
             }
         }
 
-        private void toolStripMenuItem1_Click(object sender, EventArgs e)
+        private void trayAboutToolStripMenuItem_Click(object sender, EventArgs e)
         {
             Version ver = new Version();
             ver.ShowDialog();
         }
 
-        private void toolStripMenuItem2_Click(object sender, EventArgs e)
+        private void hideToolStripMenuItem_Click(object sender, EventArgs e)
         {
             this.WindowState = FormWindowState.Minimized;
             this.Hide();
@@ -654,7 +654,7 @@ namespace _telveNiaNewUWF
         /// Disable handler for admins. It calls Disable on each filter instance, runs the volume
         /// script, tells the user, and then restarts the device at once.
         /// </summary>
-        private void _1(object sender, EventArgs e)
+        private void disableToolStripMenuItem_Click_1(object sender, EventArgs e)
         {
             if (IsAdmin())
             {
@@ -775,7 +775,7 @@ namespace _telveNiaNewUWF
             } 
         }
 
-        private void linkLabel1_LinkClicked_1(object sender, LinkLabelLinkClickedEventArgs e)
+        private void UWFFAQLink_LinkClicked_1(object sender, LinkLabelLinkClickedEventArgs e)
         {
             Process.Start("msedge.exe", "https://www.vendor.example/resources/support_faq/unified-write-filter/");
         }

@@ -79,7 +79,7 @@ namespace telveNiaNewUWF.Tests
                 w.Start();
                 w.Click("configurationToolStripMenuItem");
                 Assert.True(w.Form.Visible);
-                w.Click("toolStripMenuItem2");
+                w.Click("hideToolStripMenuItem");
                 Assert.False(w.Form.Visible);
                 w.Click("configurationToolStripMenuItem");
                 w.Click("exitToolStripMenuItem1", "No");
@@ -258,7 +258,7 @@ namespace telveNiaNewUWF.Tests
                 Assert.Equal(new[] { "uwfmgr overlay set-type RAM", "uwfmgr overlay set-size 2048" }, w.Items("OverlayList"));
                 Assert.Equal("uwfmgr overlay set-type RAM\nuwfmgr overlay set-size 2048\n", w.Batch("uwfoverlay.bat"));
                 w.Get<ListBox>("OverlayList").SetSelected(0, true);
-                w.Click("button1");
+                w.Click("RemoveOverlayBtn");
                 Assert.Equal(new[] { "uwfmgr overlay set-size 2048" }, w.Items("OverlayList"));
                 Assert.Equal("uwfmgr overlay set-size 2048\n", w.Batch("uwfoverlay.bat"));
             });
@@ -273,10 +273,10 @@ namespace telveNiaNewUWF.Tests
                 w.Open("OverlaySettings");
                 w.Pick("FreeSpacePass", 0);
                 w.Click("OverlayBatchApplyBtn", "Yes");
-                w.Click("button2", "Yes", "Cancel");
+                w.Click("ExportOverlayBtn", "Yes", "Cancel");
                 Assert.DoesNotContain(w.Titles, t => t.Contains("Export Successful"));
                 Assert.False(File.Exists(w.At("10zigexportoverlay.bat")));
-                ExportImportAndClear(w, "OverlayList", "uwfoverlay.bat", "button2", "button3", "uwfmgr overlay set-passthrough on", "uwfmgr overlay set-warningthreshold 256");
+                ExportImportAndClear(w, "OverlayList", "uwfoverlay.bat", "ExportOverlayBtn", "ImportOverlayBtn", "uwfmgr overlay set-passthrough on", "uwfmgr overlay set-warningthreshold 256");
             });
         }
 
@@ -301,11 +301,11 @@ namespace telveNiaNewUWF.Tests
             {
                 w.Start();
                 w.Open("UWFStatus");
-                w.Click("toolStripMenuItem4");
+                w.Click("userGuideToolStripMenuItem");
                 w.WaitFor(() => w.Launched.Contains("telveNia UWF User Guide.chm"));
-                w.Click("toolStripMenuItem5", "OK");
+                w.Click("helpAboutToolStripMenuItem", "OK");
                 Assert.Equal(new[] { "About" }, w.Titles);
-                w.Click("linkLabel1");
+                w.Click("UWFFAQLink");
                 w.WaitFor(() => w.Launched.Contains("msedge.exe https://www.vendor.example/resources/support_faq/unified-write-filter/"));
             });
         }
@@ -316,7 +316,7 @@ namespace telveNiaNewUWF.Tests
             Wizard.Run(w =>
             {
                 QueueData(w);
-                w.Click("toolStripMenuItem6");
+                w.Click("quickExitToolStripMenuItem");
                 Assert.Empty(w.Items("UWFExclusionsList"));
                 Assert.Equal("@Echo Off\n", w.Batch("uwffile.bat"));
                 Assert.False(w.Form.Visible);

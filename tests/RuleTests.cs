@@ -89,7 +89,7 @@ namespace telveNiaNewUWF.Tests
                 w.Click("OkBtn", "OK");
                 Assert.Equal("Invalid Entry", w.Titles.Last());
                 w.Open("OverlaySettings");
-                w.Click("button2", "Yes", w.At("out.bat"), "OK", "OK");
+                w.Click("ExportOverlayBtn", "Yes", w.At("out.bat"), "OK", "OK");
                 Assert.Equal("Source File Empty", w.Titles.Last());
                 Assert.False(File.Exists(w.At("out.bat")));
             });
