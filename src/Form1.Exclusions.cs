@@ -4,12 +4,9 @@ using System.Linq;
 using System.Management;
 using System.IO;
 using System.Windows.Forms;
-using System.Security.Principal;
 using Microsoft.Win32;
 using System.Diagnostics;
 using System.Text;
-using System.Net.Sockets;
-using System.Runtime.CompilerServices;
 
 
 namespace _telveNiaNewUWF
@@ -118,7 +115,6 @@ namespace _telveNiaNewUWF
                     // The 64-bit view reads the native HKLM tree even from a 32-bit process, so
                     // the lookup is not redirected under WOW6432Node.
                     RegistryKey regKey = Microsoft.Win32.RegistryKey.OpenBaseKey(Microsoft.Win32.RegistryHive.LocalMachine, Microsoft.Win32.RegistryView.Registry64);
-                    regKey = Microsoft.Win32.RegistryKey.OpenBaseKey(Microsoft.Win32.RegistryHive.LocalMachine, Microsoft.Win32.RegistryView.Registry64);
                     // The typed key is taken as relative to HKLM. For example, SOFTWARE\Foo
                     // becomes HKEY_LOCAL_MACHINE\SOFTWARE\Foo for both the protected-key check and
                     // the command.
@@ -338,9 +334,6 @@ namespace _telveNiaNewUWF
             if (ofd.ShowDialog() == DialogResult.OK)
             {
                 string path = ofd.FileName;
-                // The dialog returns a rooted path, and Path.Combine returns its second argument
-                // when that argument is rooted. So fileName ends up equal to path.
-                string fileName = System.IO.Path.Combine(path, ofd.FileName);
                 string filePath = System.IO.Path.Combine(@"C:\Setup\", "10zigexport.txt");
 
                 // File.Copy without overwrite throws if the target exists. That is why any earlier
@@ -356,8 +349,7 @@ namespace _telveNiaNewUWF
                     }
                     else
                     {
-                        System.IO.File.Copy(fileName, filePath);
-                        int counter = 0;
+                        System.IO.File.Copy(path, filePath);
                         string line;                    
 
                         // Lines are taken verbatim with no validation, blank lines included. Each
@@ -367,7 +359,6 @@ namespace _telveNiaNewUWF
                         {
                             UWFExclusionsList.Items.Add(line);
                             System.IO.File.AppendAllText(@"C:\Setup\uwffile.bat", line + Environment.NewLine);
-                            counter++;
                         }
                         file.Dispose();
                     }
@@ -375,14 +366,13 @@ namespace _telveNiaNewUWF
 
                 else
                 {
-                    System.IO.File.Copy(fileName, filePath);
+                    System.IO.File.Copy(path, filePath);
                     var fileInfo = new FileInfo(path);
                     if (fileInfo.Length == 0)
                     {
                         MessageBox.Show("Source File is empty.", "Source File Empty", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         return;
                     }
-                    int counter = 0;
                     string line;
 
                     System.IO.StreamReader file = new System.IO.StreamReader(filePath);
@@ -390,7 +380,6 @@ namespace _telveNiaNewUWF
                     {
                         UWFExclusionsList.Items.Add(line);
                         System.IO.File.AppendAllText(@"C:\Setup\uwffile.bat", line + Environment.NewLine);
-                        counter++;
                     }
                     file.Dispose();
                 }
@@ -461,9 +450,6 @@ namespace _telveNiaNewUWF
 
                 if (System.IO.File.Exists(sfd.FileName) == false)
                 {
-                    var saveFile = new DirectoryInfo(sfd.FileName).Name;
-
-
                     FileInfo fileInfo2 = new FileInfo(@"C:\Setup\uwffile.bat");
 
                     // An empty uwffile.bat is reported rather than exported.
@@ -558,8 +544,6 @@ namespace _telveNiaNewUWF
                 DialogResult dialogResult = MessageBox.Show("Are you sure you want to add/remove these exclusions the Unified Write Filter?", "Unified Write Filter Exclusions", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                 if (dialogResult == DialogResult.Yes)
                 {
-                    // lines is read but not used further in this method.
-                    var lines = System.IO.File.ReadAllLines(@"C:\Setup\uwffile.bat");
                     // The run goes from a copy. File.Copy without overwrite throws if
                     // uwffilenew.bat already exists, which is why every path out of this method
                     // deletes it.
@@ -611,7 +595,6 @@ namespace _telveNiaNewUWF
 
                             // This block queries uwfmgr for the current file and registry
                             // exclusions and shows them in filetextbox and regtextbox.
-                            Process p = new Process();
                             ProcessStartInfo info = new ProcessStartInfo();
                             info.WindowStyle = ProcessWindowStyle.Hidden;
                             info.FileName = "cmd.exe";
@@ -625,9 +608,9 @@ namespace _telveNiaNewUWF
 
                             Process process = Process.Start(info);
                             // ReadToEnd blocks the UI thread until uwfmgr closes its output.
-                            string output = process.StandardOutput.ReadToEnd();
+                            string fileExclusions = process.StandardOutput.ReadToEnd();
                             process.Dispose();
-                            filetextbox.Text = output;
+                            filetextbox.Text = fileExclusions;
 
                             // The same ProcessStartInfo is reused, and only Arguments changes for
                             // the registry query.
@@ -640,9 +623,9 @@ namespace _telveNiaNewUWF
                             info.StandardOutputEncoding = Encoding.Unicode;
 
                             process = Process.Start(info);
-                            string output1 = process.StandardOutput.ReadToEnd();
+                            string registryExclusions = process.StandardOutput.ReadToEnd();
                             process.Dispose();
-                            regtextbox.Text = output1;
+                            regtextbox.Text = registryExclusions;
 
                             AddRemoveComboBox.Focus();
                             

@@ -168,17 +168,14 @@ namespace _telveNiaNewUWF
         /// </summary>
         private void importBtn_Click(object sender, EventArgs e)
         {
-            OpenFileDialog importoFd = new OpenFileDialog
+            OpenFileDialog importOfd = new OpenFileDialog
             {
                 Filter = "bat|*.bat;"
             };
 
-            if (importoFd.ShowDialog() == DialogResult.OK)
+            if (importOfd.ShowDialog() == DialogResult.OK)
             {
-                string dir = importoFd.FileName;
-                // Path.Combine returns its second argument when that argument is rooted. FileName
-                // from the dialog is a full path, so source is the chosen file.
-                string source = Path.Combine(dir, importoFd.FileName);
+                string source = importOfd.FileName;
                 string target = Path.Combine(@"C:\Setup\", "10zigexport.txt");
                 // File.Copy throws if the target already exists, so an earlier import copy is
                 // deleted first.
@@ -190,7 +187,6 @@ namespace _telveNiaNewUWF
                     // Drops the first line whatever it holds. For a file exported after a clear,
                     // that line is the "@Echo Off" header, so the import does not repeat it.
                     File.WriteAllLines(@"C:\Setup\10zigexport.txt", write.Skip(1).ToArray());
-                    var numberoflines = 0L;
                     var line = string.Empty;
                     using (var file = new StreamReader(target))
                     {
@@ -199,7 +195,6 @@ namespace _telveNiaNewUWF
 
                             UWFExclusionsList.Items.Add(line);
                             File.AppendAllText(@"C:\Setup\uwffile.bat", line + Environment.NewLine);
-                            numberoflines = numberoflines + 1;
                         }
                     }
                 }
@@ -210,7 +205,6 @@ namespace _telveNiaNewUWF
                     File.Copy(source, target);
                     var view = File.ReadAllLines(@"C:\Setup\10zigexport.txt");
                     File.WriteAllLines(@"C:\Setup\10zigexport.txt", view.Skip(1).ToArray());
-                    long numberoflines = 0L;
                     string line;
                     using (var file = new StreamReader(target))
                     {
@@ -218,7 +212,6 @@ namespace _telveNiaNewUWF
                         {
                             UWFExclusionsList.Items.Add(line);
                             File.AppendAllText(@"C:\Setup\uwffile.bat", line + Environment.NewLine);
-                            numberoflines = numberoflines + 1;
                         }
                     }
                 }
@@ -271,7 +264,6 @@ namespace _telveNiaNewUWF
                 // uwffile.bat.
                 if (!File.Exists(exportSFD.FileName))
                 {
-                    string exportFileName = new DirectoryInfo(exportSFD.FileName).Name;
                     File.Copy(@"C:\Setup\uwffile.bat", exportSFD.FileName);
                 }
 
@@ -284,25 +276,23 @@ namespace _telveNiaNewUWF
             }
             if (result == DialogResult.No)
             {
-                DialogResult dontExport = MessageBox.Show("Do you wish to clear the exclusions.", "Clear Exclusions", MessageBoxButtons.YesNo, MessageBoxIcon.Information);
-                if (dontExport == DialogResult.Yes)
+                DialogResult clearExclusions = MessageBox.Show("Do you wish to clear the exclusions.", "Clear Exclusions", MessageBoxButtons.YesNo, MessageBoxIcon.Information);
+                if (clearExclusions == DialogResult.Yes)
                 {
                     // A clear leaves uwffile.bat holding only the "@Echo Off" header line.
                     File.Delete(@"C:\Setup\uwffile.bat");
                     // File.Create returns an open stream. It must be closed before AppendAllText
                     // opens the same file, or that call fails with a sharing error.
-                    var cNew = File.Create(@"C:\Setup\uwffile.bat");
-                    cNew.Close();
+                    var fs = File.Create(@"C:\Setup\uwffile.bat");
+                    fs.Close();
                     AddRemoveComboBox.SelectedIndex = -1;
                     ExclusionBatchTypeCombobox.SelectedIndex = -1;
                     exclusions_BatchLineTextBox1.Text = null;
                     UWFExclusionsList.Items.Clear();
-                    var batch = (string)null;
-                    batch = "@Echo Off";
-                    File.AppendAllText(@"C:\Setup\uwffile.bat", batch + Environment.NewLine);
+                    File.AppendAllText(@"C:\Setup\uwffile.bat", "@Echo Off" + Environment.NewLine);
                     AddRemoveComboBox.Focus();
                 }
-                if (dontExport == DialogResult.No)
+                if (clearExclusions == DialogResult.No)
                 {
                     AddRemoveComboBox.SelectedIndex = -1;
                     ExclusionBatchTypeCombobox.SelectedIndex = -1;
@@ -322,15 +312,13 @@ namespace _telveNiaNewUWF
             {
                 MessageBox.Show("There are no UWF exclusions to process.", "Invalid Entry", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 File.Delete(@"C:\Setup\uwffile.bat");
-                var cNew = File.Create(@"C:\Setup\uwffile.bat");
-                cNew.Close();
+                var fs = File.Create(@"C:\Setup\uwffile.bat");
+                fs.Close();
                 AddRemoveComboBox.SelectedIndex = -1;
                 ExclusionBatchTypeCombobox.SelectedIndex = -1;
                 exclusions_BatchLineTextBox1.Text = null;
                 UWFExclusionsList.Items.Clear();
-                var batch = (string)null;
-                batch = "@Echo Off";
-                File.AppendAllText(@"C:\Setup\uwffile.bat", batch + Environment.NewLine);
+                File.AppendAllText(@"C:\Setup\uwffile.bat", "@Echo Off" + Environment.NewLine);
                 AddRemoveComboBox.Focus();
                 return;
 
@@ -345,14 +333,14 @@ namespace _telveNiaNewUWF
                     // with Remove are left out, and no "@Echo Off" header is added unless the list
                     // holds one.
                     File.WriteAllLines(@"C:\Setup\uwffile.bat", UWFExclusionsList.Items.Cast<string>().ToArray());
-                    ProcessStartInfo exclusioInfo = new ProcessStartInfo(@"C:\Setup\uwffile.bat")
+                    ProcessStartInfo exclusionInfo = new ProcessStartInfo(@"C:\Setup\uwffile.bat")
                     {
                         CreateNoWindow = true,
                         UseShellExecute = false
                     };
                     // The batch is waited on, so the reboot prompt below and the reset of
                     // uwffile.bat come only after uwfmgr has finished.
-                    Process.Start(exclusioInfo).WaitForExit();
+                    Process.Start(exclusionInfo).WaitForExit();
 
                     AddRemoveComboBox.SelectedIndex = -1;
                     ExclusionBatchTypeCombobox.SelectedIndex = -1;
@@ -375,30 +363,26 @@ namespace _telveNiaNewUWF
                     else if (result1 == DialogResult.No)
                     {
                         File.Delete(@"C:\Setup\uwffile.bat");
-                        var uwfnew = File.Create(@"C:\Setup\uwffile.bat");
-                        uwfnew.Close();
+                        var fs = File.Create(@"C:\Setup\uwffile.bat");
+                        fs.Close();
                         AddRemoveComboBox.SelectedIndex = -1;
                         ExclusionBatchTypeCombobox.SelectedIndex = -1;
                         exclusions_BatchLineTextBox1.Text = null;
                         UWFExclusionsList.Items.Clear();
-                        var batch = (string)null;
-                        batch = "@Echo Off";
-                        File.AppendAllText(@"C:\Setup\uwffile.bat", batch + Environment.NewLine);
+                        File.AppendAllText(@"C:\Setup\uwffile.bat", "@Echo Off" + Environment.NewLine);
                         AddRemoveComboBox.Focus();
                     }
                 }
                 else if (result == DialogResult.No)
                 {
                     File.Delete(@"C:\Setup\uwffile.bat");
-                    var uwfnewagain = File.Create(@"C:\Setup\uwffile.bat");
-                    uwfnewagain.Close();
+                    var fs = File.Create(@"C:\Setup\uwffile.bat");
+                    fs.Close();
                     AddRemoveComboBox.SelectedIndex = -1;
                     ExclusionBatchTypeCombobox.SelectedIndex = -1;
                     exclusions_BatchLineTextBox1.Text = null;
                     UWFExclusionsList.Items.Clear();
-                    var batch = (string)null;
-                    batch = "@Echo Off";
-                    File.AppendAllText(@"C:\Setup\uwffile.bat", batch + Environment.NewLine);
+                    File.AppendAllText(@"C:\Setup\uwffile.bat", "@Echo Off" + Environment.NewLine);
                     AddRemoveComboBox.Focus();
                 }
             }
@@ -632,17 +616,14 @@ namespace _telveNiaNewUWF
         /// </summary>
         private void ImportOverlayBtn_Click(object sender, EventArgs e)
         {
-            OpenFileDialog importoFd1 = new OpenFileDialog
+            OpenFileDialog importOfd = new OpenFileDialog
             {
                 Filter = "bat|*.bat;"
             };
 
-            if (importoFd1.ShowDialog() == DialogResult.OK)
+            if (importOfd.ShowDialog() == DialogResult.OK)
             {
-                string dir = importoFd1.FileName;
-                // As in the exclusion import, Path.Combine yields the chosen file's full path
-                // because FileName is rooted.
-                string source = Path.Combine(dir, importoFd1.FileName);
+                string source = importOfd.FileName;
                 string target = Path.Combine(@"C:\Setup\", "10zigexportoverlay.txt");
                 if (File.Exists(target))
                 {
@@ -652,7 +633,6 @@ namespace _telveNiaNewUWF
                     // The first line is dropped whatever it holds, matching the header skip in the
                     // exclusion import.
                     File.WriteAllLines(@"C:\Setup\10zigexportoverlay.txt", write.Skip(1).ToArray());
-                    var numberoflines = 0L;
                     var line = string.Empty;
                     using (var file = new StreamReader(target))
                     {
@@ -661,7 +641,6 @@ namespace _telveNiaNewUWF
 
                             OverlayList.Items.Add(line);
                             File.AppendAllText(@"C:\Setup\uwfoverlay.bat", line + Environment.NewLine);
-                            numberoflines = numberoflines + 1;
                         }
                     }
                 }
@@ -670,7 +649,6 @@ namespace _telveNiaNewUWF
                     File.Copy(source, target);
                     var view = File.ReadAllLines(@"C:\Setup\10zigexportoverlay.txt");
                     File.WriteAllLines(@"C:\Setup\10zigexportoverlay.txt", view.Skip(1).ToArray());
-                    long numberoflines = 0L;
                     string line;
                     using (var file = new StreamReader(target))
                     {
@@ -678,7 +656,6 @@ namespace _telveNiaNewUWF
                         {
                             OverlayList.Items.Add(line);
                             File.AppendAllText(@"C:\Setup\uwfoverlay.bat", line + Environment.NewLine);
-                            numberoflines = numberoflines + 1;
                         }
                     }
                 }

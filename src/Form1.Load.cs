@@ -1,5 +1,4 @@
 using System;
-using System.Text;
 using System.Diagnostics;
 using System.IO;
 using System.Management;
@@ -47,7 +46,6 @@ namespace _telveNiaNewUWF
 
         private void refreshBtn_Click(object sender, EventArgs e)
         {
-            Process p = new Process();
             ProcessStartInfo psi = new ProcessStartInfo();
             psi.WindowStyle = ProcessWindowStyle.Hidden;
             psi.FileName = "cmd.exe";
@@ -61,9 +59,9 @@ namespace _telveNiaNewUWF
             Process proc = System.Diagnostics.Process.Start(psi);
             // ReadToEnd blocks the UI thread until cmd /C and uwfmgr exit and close the output
             // stream.
-            string procResult = proc.StandardOutput.ReadToEnd();
+            string fileExclusions = proc.StandardOutput.ReadToEnd();
             proc.Dispose();
-            filetextbox.Text = procResult;
+            filetextbox.Text = fileExclusions;
 
             // The same ProcessStartInfo is reused; only Arguments differs from the first call.
             psi.WindowStyle = ProcessWindowStyle.Hidden;
@@ -74,9 +72,9 @@ namespace _telveNiaNewUWF
             psi.CreateNoWindow = true;
             psi.StandardOutputEncoding = System.Text.Encoding.Unicode;
             proc = System.Diagnostics.Process.Start(psi);
-            string proceResult = proc.StandardOutput.ReadToEnd();
+            string registryExclusions = proc.StandardOutput.ReadToEnd();
             proc.Dispose();
-            regtextbox.Text = proceResult;
+            regtextbox.Text = registryExclusions;
 
         }
         //Help Documentation
@@ -110,13 +108,10 @@ namespace _telveNiaNewUWF
 
             //Write Batch File
 
-            string line = null;
-
             //Shut Off Echo!
-            line = "@Echo Off";
             // AppendAllText opens and closes its own handle, so the stream closed above is not
             // needed here.
-            File.AppendAllText(@"C:\Setup\uwffile.bat", line + Environment.NewLine);
+            File.AppendAllText(@"C:\Setup\uwffile.bat", "@Echo Off" + Environment.NewLine);
             stream.Close();
 
             //Delete uwffilenew.bat
@@ -137,7 +132,6 @@ namespace _telveNiaNewUWF
 
             //------File & Registry Exclusions Area--------//
 
-            Process p = new Process();
             ProcessStartInfo psi = new ProcessStartInfo();
             psi.WindowStyle = ProcessWindowStyle.Hidden;
             psi.FileName = "cmd.exe";
@@ -147,9 +141,9 @@ namespace _telveNiaNewUWF
             psi.CreateNoWindow = true;
             psi.StandardOutputEncoding = System.Text.Encoding.Unicode;
             Process proc = System.Diagnostics.Process.Start(psi);
-            string procResult = proc.StandardOutput.ReadToEnd();
+            string fileExclusions = proc.StandardOutput.ReadToEnd();
             proc.Dispose();
-            filetextbox.Text = procResult;
+            filetextbox.Text = fileExclusions;
 
             // Same reuse of psi as above; only Arguments changes.
             psi.WindowStyle = ProcessWindowStyle.Hidden;
@@ -160,9 +154,9 @@ namespace _telveNiaNewUWF
             psi.CreateNoWindow = true;
             psi.StandardOutputEncoding = System.Text.Encoding.Unicode;
             proc = System.Diagnostics.Process.Start(psi);
-            string proceResult = proc.StandardOutput.ReadToEnd();
+            string registryExclusions = proc.StandardOutput.ReadToEnd();
             proc.Dispose();
-            regtextbox.Text = proceResult;
+            regtextbox.Text = registryExclusions;
 
             //Create a uwffile.bat file if it doesn't exist!
             
@@ -205,37 +199,28 @@ namespace _telveNiaNewUWF
             // Write Filter is installed.
             try
             {
-                //Connect to Current Namespace
-                ConnectionOptions options = new ConnectionOptions();
-                options.Impersonation = ImpersonationLevel.Impersonate;
-                options.Authentication = AuthenticationLevel.PacketPrivacy;
-                options.EnablePrivileges = true;
                 // The UWF WMI classes are read from this namespace; the scope is used only for its
                 // path string.
                 ManagementScope scope = new ManagementScope(@"root\standardcimv2\embedded");
 
                 //Query the primary filter class
-                ManagementClass mc2 = new ManagementClass(scope.Path.Path, "UWF_Filter", null);
+                ManagementClass uwfFilter = new ManagementClass(scope.Path.Path, "UWF_Filter", null);
 
                 //Query the Overlay Configuration Class
-                ManagementClass mc = new ManagementClass(scope.Path.Path, "UWF_OverlayConfig", null);
+                ManagementClass uwfOverlayConfig = new ManagementClass(scope.Path.Path, "UWF_OverlayConfig", null);
 
                 //Query the Overlay Class
-                ManagementClass mc3 = new ManagementClass(scope.Path.Path, "UWF_Overlay", null);
+                ManagementClass uwfOverlay = new ManagementClass(scope.Path.Path, "UWF_Overlay", null);
 
-                //Query the Servicing Class
-                ManagementClass mc456 = new ManagementClass(scope.Path.Path, "UWF_Servicing", null);
-                //Query the Volume Class
-                ManagementClass mc5 = new ManagementClass(scope.Path.Path, "UWF_Volume", null);
                 
                 //Is the UWF Enabled?
-                foreach (ManagementObject mo in mc2.GetInstances())
+                foreach (ManagementObject mo in uwfFilter.GetInstances())
                 {
                     // A null property throws NullReferenceException here, which the catch below
                     // turns into the default values. Boolean.ToString gives "True", so only a true
                     // value shows Enabled.
-                    string pp = mo.GetPropertyValue("CurrentEnabled").ToString();
-                    if (pp == "True")
+                    string currentEnabled = mo.GetPropertyValue("CurrentEnabled").ToString();
+                    if (currentEnabled == "True")
                     {
                         currentUWFTextBox1.Text = "Enabled";
                     }
@@ -249,11 +234,11 @@ namespace _telveNiaNewUWF
 
                 //Current Overlay Type
 
-                foreach (ManagementObject mo in mc.GetInstances())
+                foreach (ManagementObject mo in uwfOverlayConfig.GetInstances())
                 {
-                    string pp = mo.GetPropertyValue("Type").ToString();
+                    string overlayType = mo.GetPropertyValue("Type").ToString();
                     // Only type 0 maps to RAM; any other value is shown as Disk.
-                    if (pp == "0")
+                    if (overlayType == "0")
                     {
                         type.Text = "RAM";
                     }
@@ -267,7 +252,7 @@ namespace _telveNiaNewUWF
                 }
 
                 //Current Overlay Warning/Criticals
-                foreach (ManagementObject mo in mc3.GetInstances())
+                foreach (ManagementObject mo in uwfOverlay.GetInstances())
                 {
                     currentwarning.Text = mo.GetPropertyValue("WarningOverlayThreshold").ToString();
                     currentcritical.Text = mo.GetPropertyValue("CriticalOverlayThreshold").ToString();
@@ -296,11 +281,8 @@ namespace _telveNiaNewUWF
 
                 //Write Batch File
 
-                string line = null;
-
                 //Shut Off Echo!
-                line = "@Echo Off";
-                File.AppendAllText(@"C:\Setup\uwfoverlay.bat", line + Environment.NewLine);
+                File.AppendAllText(@"C:\Setup\uwfoverlay.bat", "@Echo Off" + Environment.NewLine);
 
             }
 
@@ -314,12 +296,9 @@ namespace _telveNiaNewUWF
                 stream.Close();
 
                 //Write Batch File
-                
-                string line = null;
 
                 //Shut Off Echo!
-                line = "@Echo Off";
-                File.AppendAllText(@"C:\Setup\uwfoverlay.bat", line + Environment.NewLine);
+                File.AppendAllText(@"C:\Setup\uwfoverlay.bat", "@Echo Off" + Environment.NewLine);
 
 
             }
@@ -337,9 +316,9 @@ namespace _telveNiaNewUWF
 
             // Win32_OperatingSystem normally returns one instance, so AvailRam is set once.
             ObjectQuery wmiObjquery = new ObjectQuery("SELECT * FROM Win32_OperatingSystem");
-            ManagementObjectSearcher searchProcedure = new ManagementObjectSearcher(wmiObjquery);
-            ManagementObjectCollection proceCollection = searchProcedure.Get();
-            foreach (ManagementObject item in proceCollection)
+            ManagementObjectSearcher searcher = new ManagementObjectSearcher(wmiObjquery);
+            ManagementObjectCollection results = searcher.Get();
+            foreach (ManagementObject item in results)
             {
                 freeMem = item["FreePhysicalMemory"].ToString();
                 // FreePhysicalMemory is in kilobytes and goes through Int32, so values above
@@ -348,7 +327,6 @@ namespace _telveNiaNewUWF
                 freeMemLng = Convert.ToInt32(freeMem);
                 freeMemLng = (freeMemLng / 1024);
                 AvailRam.Text = freeMemLng.ToString();
-                string memorysizekb = item["TotalVisibleMemorySize"].ToString();
             }
 
             //Free Disk Space in MBs
@@ -360,12 +338,10 @@ namespace _telveNiaNewUWF
                 // C: drive AvailDisk keeps its previous text.
                 if (drive.Name == @"C:\")
                 {
-                    string cspacestr = drive.AvailableFreeSpace.ToString();
-                    long cspacestrlong = Convert.ToInt64(cspacestr);
                     // Bytes to MB with truncation, for example 53,687,091,200 / 1024 / 1024 =
                     // 51200.
-                    cspacestrlong = (cspacestrlong / 1024 / 1024);
-                    AvailDisk.Text = cspacestrlong.ToString();
+                    long freeSpace = drive.AvailableFreeSpace / 1024 / 1024;
+                    AvailDisk.Text = freeSpace.ToString();
                 }
             }
 
@@ -405,11 +381,8 @@ namespace _telveNiaNewUWF
 
                 //Write Batch File
 
-                string line = null;
-
                 //Shut Off Echo!
-                line = "@Echo Off";
-                File.AppendAllText(@"C:\Setup\uwffile.bat", line + Environment.NewLine);
+                File.AppendAllText(@"C:\Setup\uwffile.bat", "@Echo Off" + Environment.NewLine);
             }
 
             // As earlier, this always runs, so the "@Echo Off" written just above is discarded and

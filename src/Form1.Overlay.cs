@@ -42,7 +42,6 @@ namespace _telveNiaNewUWF
                 }
                 if (!File.Exists(save.FileName))
                 {
-                    string filename = new DirectoryInfo(save.FileName).Name;
                     File.Copy(@"C:\Setup\uwfoverlay.bat", save.FileName);
                 }
                 // File.Copy does not overwrite, so an existing target is deleted before the copy.
@@ -69,9 +68,7 @@ namespace _telveNiaNewUWF
                     BatchOverlayTypeCombo.SelectedIndex = 0;
                     OverlayList.Items.Clear();
 
-                    string writer = null;
-                    writer = "@Echo Off";
-                    File.AppendAllText(@"C:\Setup\uwfoverlay.bat", writer + Environment.NewLine);
+                    File.AppendAllText(@"C:\Setup\uwfoverlay.bat", "@Echo Off" + Environment.NewLine);
                     BatchOverlayTypeCombo.Focus();
                 }
                 if (clear_exclusion == DialogResult.No)
@@ -115,9 +112,7 @@ namespace _telveNiaNewUWF
                 fs.Close();
                 OverlayList.Items.Clear();
 
-                string writer = null;
-                writer = "@Echo Off";
-                File.AppendAllText(@"C:\Setup\uwfoverlay.bat", writer + Environment.NewLine);
+                File.AppendAllText(@"C:\Setup\uwfoverlay.bat", "@Echo Off" + Environment.NewLine);
                 BatchOverlayTypeCombo.Focus();
 
                 return;
@@ -128,9 +123,7 @@ namespace _telveNiaNewUWF
 
                 if (option == DialogResult.Yes)
                 {
-                    string writer = null;
-                    writer = "@Echo Off";
-                    File.AppendAllText(@"C:\Setup\uwfoverlay.bat", writer + Environment.NewLine);
+                    File.AppendAllText(@"C:\Setup\uwfoverlay.bat", "@Echo Off" + Environment.NewLine);
                     // WriteAllLines replaces the whole file, so the script that runs holds exactly
                     // the list items in list order. The header appended on the line before does
                     // not survive.
@@ -163,9 +156,7 @@ namespace _telveNiaNewUWF
                         BatchOverlayTypeCombo.SelectedIndex = 0;
                         OverlayList.Items.Clear();
 
-                        writer = null;
-                        writer = "@Echo Off";
-                        File.AppendAllText(@"C:\Setup\uwfoverlay.bat", writer + Environment.NewLine);
+                        File.AppendAllText(@"C:\Setup\uwfoverlay.bat", "@Echo Off" + Environment.NewLine);
                         BatchOverlayTypeCombo.Focus();
                     }
 
@@ -178,7 +169,6 @@ namespace _telveNiaNewUWF
                     BatchOverlayTypeCombo.SelectedIndex = 0;
                     OverlayList.Items.Clear();
 
-                    writeline = null;
                     writeline = "@Echo Off";
                     File.AppendAllText(@"C:\Setup\uwfoverlay.bat", writeline + Environment.NewLine);
                     BatchOverlayTypeCombo.Focus();
@@ -262,7 +252,6 @@ namespace _telveNiaNewUWF
                     // instance returned before the helper program starts.
                     ManagementScope scope = new ManagementScope(@"root\standardcimv2\embedded");
                     ManagementClass uwfFilters = new ManagementClass(scope.Path.Path, "UWF_Filter", null);
-                    ManagementClass uwfvolumes = new ManagementClass(scope.Path.Path, "UWF_Volume", null);
                     foreach (ManagementObject obj in uwfFilters.GetInstances())
                     {
                         obj.InvokeMethod("Disable", null, null);
@@ -513,18 +502,14 @@ namespace _telveNiaNewUWF
             if (Ofd.ShowDialog() == DialogResult.OK)
             {
                 string sourcePath = Ofd.FileName;
-                // Both arguments are absolute paths, and Path.Combine returns the second one when
-                // it is rooted, so targetPath is the chosen file itself. For example, C:\a\x.bat
-                // combined with C:\a\x.bat gives C:\a\x.bat.
-                string targetPath = Path.Combine(sourcePath, Ofd.FileName);
                 string finalPath = Path.Combine(@"C:\Setup\", "10zigexportoverlay.txt");
                 // File.Copy without the overwrite flag throws when the target exists, so an
                 // earlier staging copy is deleted first.
                 if (File.Exists(finalPath))
                 {
                     File.Delete(finalPath);
-                    File.Copy(targetPath, finalPath);
-                    FileInfo fi = new FileInfo(targetPath);
+                    File.Copy(sourcePath, finalPath);
+                    FileInfo fi = new FileInfo(sourcePath);
                     // The empty check comes after the copy, so an empty source still replaces the
                     // staging file but adds nothing to the list.
                     if (fi.Length == 0)
@@ -534,9 +519,6 @@ namespace _telveNiaNewUWF
                     }
                     else
                     {
-                        string[] lines = System.IO.File.ReadAllLines(@"C:\Setup\10zigexportoverlay.txt");
-
-                        int counter = 0;
                         String line;
 
                         using (StreamReader file = new StreamReader(finalPath))
@@ -548,7 +530,6 @@ namespace _telveNiaNewUWF
                             {
                                 OverlayList.Items.Add(line);
                                 File.AppendAllText(@"C:\Setup\uwfoverlay.bat", line + Environment.NewLine);
-                                counter++;
                             }
                         }
                     }
@@ -558,8 +539,8 @@ namespace _telveNiaNewUWF
                 // exists and this block is skipped, so the source is read only once either way.
                 if (!File.Exists(finalPath))
                 {
-                    File.Copy(targetPath, finalPath);
-                    FileInfo fi = new FileInfo(targetPath);
+                    File.Copy(sourcePath, finalPath);
+                    FileInfo fi = new FileInfo(sourcePath);
                     if (fi.Length == 0)
                     {
                         MessageBox.Show("Source File is empty.", "Source File Empty", MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -567,9 +548,6 @@ namespace _telveNiaNewUWF
                     }
                     else
                     {
-                        string[] lines = System.IO.File.ReadAllLines(@"C:\Setup\10zigexportoverlay.txt");
-
-                        int counter = 0;
                         String line;
 
                         using (StreamReader file = new StreamReader(finalPath))
@@ -578,7 +556,6 @@ namespace _telveNiaNewUWF
                             {
                                 OverlayList.Items.Add(line);
                                 File.AppendAllText(@"C:\Setup\uwfoverlay.bat", line + Environment.NewLine);
-                                counter++;
                             }
                         }
 
@@ -594,9 +571,9 @@ namespace _telveNiaNewUWF
         /// </summary>
         private void ExportOverlayBtn_Click_1(object sender, EventArgs e)
         {
-            DialogResult import_answer = MessageBox.Show("Do you wish to export the file", "Export File", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+            DialogResult export_answer = MessageBox.Show("Do you wish to export the file", "Export File", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 
-            if (import_answer == DialogResult.Yes)
+            if (export_answer == DialogResult.Yes)
             {
                 SaveFileDialog save = new SaveFileDialog();
                 save.InitialDirectory = @"C:\";
@@ -612,7 +589,6 @@ namespace _telveNiaNewUWF
                 }
                 if (!File.Exists(save.FileName))
                 {
-                    string filename = new DirectoryInfo(save.FileName).Name;
                     FileInfo fi = new FileInfo(@"C:\Setup\uwfoverlay.bat");
                     // An empty working script is not exported.
                     if (fi.Length == 0)
@@ -645,7 +621,7 @@ namespace _telveNiaNewUWF
                 }
 
             }
-            if (import_answer == DialogResult.No)
+            if (export_answer == DialogResult.No)
             {
                 DialogResult clear_exclusion = MessageBox.Show("Do you wish to clear the exclusions.", "Clear Exclusions", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk);
                 if (clear_exclusion == DialogResult.Yes)

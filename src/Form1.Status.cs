@@ -28,12 +28,7 @@ namespace _telveNiaNewUWF
             if (result == DialogResult.Yes)
             {
                 ManagementScope scope = new ManagementScope(@"root\standardcimv2\embedded");
-                // Get overlay configuration Object (WMI Class: UWF_OverlayConfig)
                 ManagementClass UWF_Filter = new ManagementClass(scope.Path.Path, "UWF_Filter", null);
-                ManagementClass UWF_Volume = new ManagementClass(scope.Path.Path, "UWF_OverlayConfig", null);
-                ManagementClass UWF_Overlay = new ManagementClass(scope.Path.Path, "UWF_Overlay", null);
-                ManagementClass UWF_Servicing = new ManagementClass(scope.Path.Path, "UWF_Servicing", null);
-                ManagementClass UWF_Exclusion = new ManagementClass(scope.Path.Path, "UWF_Volume", null);
 
                 // enable UWF
                 foreach (ManagementObject filterInstance in UWF_Filter.GetInstances())
@@ -65,7 +60,6 @@ namespace _telveNiaNewUWF
                 ManagementScope scope = new ManagementScope(@"root\standardcimv2\embedded");
 
                 ManagementClass UWF_Filter = new ManagementClass(scope.Path.Path, "UWF_Filter", null);
-                ManagementClass UWF_Volume = new ManagementClass(scope.Path.Path, "UWF_Volume", null);
 
 
                 // Disable UWF feature
@@ -136,12 +130,10 @@ namespace _telveNiaNewUWF
             UWFExclusionsList.Items.Clear();
             // File.Create truncates an existing file, so the batch starts again with only the
             // "@Echo Off" header. The list box is cleared first so that it matches the file.
-            FileStream fanta = File.Create(@"C:\Setup\uwffile.bat");
-            fanta.Close();
-            string newContent = null;
-            newContent = "@Echo Off";
-            File.AppendAllText(@"C:\Setup\uwffile.bat", newContent + Environment.NewLine);
-            fanta.Close();
+            FileStream stream = File.Create(@"C:\Setup\uwffile.bat");
+            stream.Close();
+            File.AppendAllText(@"C:\Setup\uwffile.bat", "@Echo Off" + Environment.NewLine);
+            stream.Close();
             // File.Delete does not throw when the file is absent.
             File.Delete(@"C:\Setup\uwffilenew.bat");
             WindowState = FormWindowState.Minimized;
@@ -162,7 +154,6 @@ namespace _telveNiaNewUWF
                     ManagementScope scope = new ManagementScope(@"root\standardcimv2\embedded");
 
                     ManagementClass UWF_Filter = new ManagementClass(scope.Path.Path, "UWF_Filter", null);
-                    ManagementClass UWF_Volume = new ManagementClass(scope.Path.Path, "UWF_Volume", null);
 
 
                     // Disable UWF feature
@@ -246,7 +237,7 @@ namespace _telveNiaNewUWF
 
             string xPath = @"C:\Program Files (x86)\Microsoft\Edge\Application\msedge.exe";
             string xPath1 = @"C:\Program Files\Microsoft\Edge\Application\msedge.exe";
-            if (res == DialogResult.Yes && res == DialogResult.Yes)
+            if (res == DialogResult.Yes)
             {
                 // Only the two usual install folders are checked. The launch itself goes by name
                 // through the shell, which resolves msedge.exe by its registered application path.
@@ -267,12 +258,7 @@ namespace _telveNiaNewUWF
             if (result == DialogResult.Yes)
             {
                 ManagementScope scope = new ManagementScope(@"root\standardcimv2\embedded");
-                // Get overlay configuration Object (WMI Class: UWF_OverlayConfig)
                 ManagementClass UWF_Filter = new ManagementClass(scope.Path.Path, "UWF_Filter", null);
-                ManagementClass UWF_Volume = new ManagementClass(scope.Path.Path, "UWF_OverlayConfig", null);
-                ManagementClass UWF_Overlay = new ManagementClass(scope.Path.Path, "UWF_Overlay", null);
-                ManagementClass UWF_Servicing = new ManagementClass(scope.Path.Path, "UWF_Servicing", null);
-                ManagementClass UWF_Exclusion = new ManagementClass(scope.Path.Path, "UWF_Volume", null);
 
                 // enable UWF
                 foreach (ManagementObject filterInstance in UWF_Filter.GetInstances())
@@ -303,7 +289,6 @@ namespace _telveNiaNewUWF
                 ManagementScope scope = new ManagementScope(@"root\standardcimv2\embedded");
 
                 ManagementClass UWF_Filter = new ManagementClass(scope.Path.Path, "UWF_Filter", null);
-                ManagementClass UWF_Volume = new ManagementClass(scope.Path.Path, "UWF_Volume", null);
 
 
                 // Disable UWF feature
@@ -472,7 +457,6 @@ namespace _telveNiaNewUWF
                     // process runs as 32-bit, where the default view would be redirected under
                     // WOW6432Node.
                     using (RegistryKey rk = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64))
-                    using (RegistryKey rk1 = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64))
                     using (RegistryKey skey = rk.OpenSubKey(exclusions_BatchLineTextBox1.Text, false))
 {
                     // The stored command carries the full hive name, so "SOFTWARE\Example" becomes

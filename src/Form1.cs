@@ -326,19 +326,12 @@ namespace _telveNiaNewUWF
         {  
             try
             {
-                ConnectionOptions options = new ConnectionOptions();
-                options.Impersonation = ImpersonationLevel.Impersonate;
-                options.Authentication = AuthenticationLevel.PacketPrivacy;
-                options.EnablePrivileges = true;
-                // These are the UWF WMI classes. UWF_Volume is created here but never enumerated
-                // in this method.
+                // These are the UWF WMI classes.
                 ManagementScope scope = new ManagementScope("root\\standardcimv2\\embedded");
                 ManagementClass uwffilter = new ManagementClass(scope.Path.Path, "UWF_Filter", null);
                 ManagementClass uwfoverlayconfig = new ManagementClass(scope.Path.Path, "UWF_OverlayConfig", null);
                 ManagementClass uwfoverlay = new ManagementClass(scope.Path.Path, "UWF_Overlay", null);
                 ManagementClass uwfservicing = new ManagementClass(scope.Path.Path, "UWF_Servicing", null);
-                ManagementClass volume = new ManagementClass(scope.Path.Path, "UWF_Volume", null);
-                
                 
                 foreach (ManagementObject inst in uwffilter.GetInstances())
                 {
@@ -556,8 +549,8 @@ namespace _telveNiaNewUWF
         private void GetShellBtn_Click_1(object sender, EventArgs e)
         {
             var scope = new ManagementScope(@"root\standardcimv2\embedded");
-            var uwfoverlayconfig = new ManagementClass(scope.Path.Path, "GetCustomShell", null);
-            foreach (ManagementObject inst in uwfoverlayconfig.GetInstances())
+            var customShell = new ManagementClass(scope.Path.Path, "GetCustomShell", null);
+            foreach (ManagementObject inst in customShell.GetInstances())
             {
 
                 if (inst.GetPropertyValue("SID").ToString() == "0")
@@ -592,10 +585,9 @@ namespace _telveNiaNewUWF
         /// </summary>
         private void enableUWFToolStripMenuItem_Click_1(object sender, EventArgs e)
         {
-            var result1 = DialogResult.No;
             var path32 = @"C:\Program Files (x86)\Microsoft\Edge\Application\msedge.exe";
             var path64 = @"C:\Program Files\Microsoft\Edge\Application\msedge.exe";
-            result1 = MessageBox.Show("WARNING!!!  Enabling UWF requires testing that must be done to customize the image for your needs."+ Environment.NewLine + Environment.NewLine + "Please note that data being written to any UWF defined exclusions, either file or folder locations, will permanently commit the content to disk but will still be written to the Overlay during uptime, thus increasing its size.  This process of writing excluded content to both the exclusions and the overlay simultaneously, is as designed by Microsoft." + Environment.NewLine + Environment.NewLine + "Implications for a RAM Overlay is especially important when you’re running the UWF with a RAM overlay, as this will already be limited to the physical RAM in your device and may mean overlay exhaustion happens sooner than with a disk overlay. This may result in frequent and unexpected reboots during normal operation which is due to RAM overlay exhaustion." + Environment.NewLine + Environment.NewLine + "Implications for a Disk Overlay is any UWF excluded disk writes are also written to the overlay, this in effect duplicates the writes to disk, effectively doubling up the write wear and tear and potentially reducing the life of the solid state media." + Environment.NewLine + Environment.NewLine + "telveNia strongly suggests for guidance on UWF resource usage and guidance, please visit" + Environment.NewLine + Environment.NewLine + "http://www.vendor.example/uwfconfig." + Environment.NewLine + Environment.NewLine + "Would you like to visit the web page now?",
+            var result1 = MessageBox.Show("WARNING!!!  Enabling UWF requires testing that must be done to customize the image for your needs."+ Environment.NewLine + Environment.NewLine + "Please note that data being written to any UWF defined exclusions, either file or folder locations, will permanently commit the content to disk but will still be written to the Overlay during uptime, thus increasing its size.  This process of writing excluded content to both the exclusions and the overlay simultaneously, is as designed by Microsoft." + Environment.NewLine + Environment.NewLine + "Implications for a RAM Overlay is especially important when you’re running the UWF with a RAM overlay, as this will already be limited to the physical RAM in your device and may mean overlay exhaustion happens sooner than with a disk overlay. This may result in frequent and unexpected reboots during normal operation which is due to RAM overlay exhaustion." + Environment.NewLine + Environment.NewLine + "Implications for a Disk Overlay is any UWF excluded disk writes are also written to the overlay, this in effect duplicates the writes to disk, effectively doubling up the write wear and tear and potentially reducing the life of the solid state media." + Environment.NewLine + Environment.NewLine + "telveNia strongly suggests for guidance on UWF resource usage and guidance, please visit" + Environment.NewLine + Environment.NewLine + "http://www.vendor.example/uwfconfig." + Environment.NewLine + Environment.NewLine + "Would you like to visit the web page now?",
             "IMPORTANT UWF Guidance", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Stop);
             if (result1 == System.Windows.Forms.DialogResult.Yes)
             {
@@ -621,10 +613,6 @@ namespace _telveNiaNewUWF
                 {
                     ManagementScope scope = new ManagementScope("root\\standardcimv2\\embedded");
                     ManagementClass uwffilter = new ManagementClass(scope.Path.Path, "UWF_Filter", null);
-                    ManagementClass uwfoverlayconfig = new ManagementClass(scope.Path.Path, "UWF_OverlayConfig", null);
-                    ManagementClass uwfoverlay = new ManagementClass(scope.Path.Path, "UWF_Overlay", null);
-                    ManagementClass uwfservicing = new ManagementClass(scope.Path.Path, "UWF_Servicing", null);
-                    ManagementClass volume = new ManagementClass(scope.Path.Path, "UWF_Volume", null);
                     // Invokes Enable on every UWF_Filter instance. The prompt tells the user the
                     // change comes with a restart, so the displayed current status does not change
                     // here.
@@ -667,7 +655,6 @@ namespace _telveNiaNewUWF
                     
                     ManagementScope scope = new ManagementScope("root\\standardcimv2\\embedded");
                     ManagementClass uwffilter = new ManagementClass(scope.Path.Path, "UWF_Filter", null);
-                    ManagementClass volume = new ManagementClass(scope.Path.Path, "UWF_Volume", null);
                     foreach (ManagementObject inst in uwffilter.GetInstances())
                     {
                         inst.InvokeMethod("Disable", null);
