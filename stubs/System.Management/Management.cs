@@ -2,7 +2,7 @@
 // the types and members that Form1 calls, and serves the UWF classes of the thin client from the
 // folder named by the UWF_STATE variable (default "uwf-state" in the current folder): one plain
 // text file a value, named Class.Property, which the uwfmgr stand-in of stubs/bin writes too.
-// Win32_OperatingSystem's memory figures come from /proc/meminfo.
+// Win32_OperatingSystem's free memory comes from /proc/meminfo.
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
@@ -10,17 +10,6 @@ using System.Linq;
 
 namespace System.Management
 {
-    public enum ImpersonationLevel { Default, Anonymous, Identify, Impersonate, Delegate }
-
-    public enum AuthenticationLevel { Default, None, Connect, Call, Packet, PacketIntegrity, PacketPrivacy, Unchanged }
-
-    public class ConnectionOptions
-    {
-        public ImpersonationLevel Impersonation { get; set; }
-        public AuthenticationLevel Authentication { get; set; }
-        public bool EnablePrivileges { get; set; }
-    }
-
     public class ObjectGetOptions
     {
     }
@@ -193,7 +182,7 @@ namespace System.Management
         {
             if (className == "Win32_OperatingSystem")
             {
-                return Meminfo(propertyName == "FreePhysicalMemory" ? "MemAvailable:" : propertyName == "TotalVisibleMemorySize" ? "MemTotal:" : null);
+                return Meminfo(propertyName == "FreePhysicalMemory" ? "MemAvailable:" : null);
             }
             if (className == "UWF_Overlay" && propertyName == "AvailableSpace")
             {
