@@ -32,7 +32,7 @@ namespace _telveNiaNewUWF
             {
                 // The upper-cased copy is only for comparing against the protected names, which
                 // are upper case. The written command keeps the text as typed.
-                string root = exclusions_BatchLineTextBox1.Text.ToUpper();
+                string exCheck = exclusions_BatchLineTextBox1.Text.ToUpper();
 
                 if (ExclusionBatchTypeCombobox.SelectedIndex == 0)
                 {
@@ -41,7 +41,7 @@ namespace _telveNiaNewUWF
                         // These are exact whole-string matches, so a path inside one of these
                         // folders is not caught here. Only the listed paths themselves, and any
                         // user profile hive (NTUSER.DAT), are refused.
-                        if (root == @"C:\WINDOWS\SYSTEM32\CONFIG\DEFAULT" || root == @"C:\WINDOWS\SYSTEM32\CONFIG\SAM" || root == @"C:\WINDOWS\SYSTEM32\CONFIG\SECURITY" || root == @"C:\WINDOWS\SYSTEM32\CONFIG\SOFTWARE" || root == @"C:\WINDOWS\SYSTEM32\CONFIG\SYSTEM" || root == @"C:\WINDOWS\SYSTEM32\CONFIG\COMPONENTS" || root == @"C:\WINDOWS\BOOTSTAT.DAT" || root == @"C:\EFI\MICROSOFT\BOOT\BOOTSTAT.DAT" || root == @"C:\BOOT\BOOTSTAT.DAT" || root == @"C:\PAGEFILE.SYS" || root == @"C:\" || root == @"C:\WINDOWS" || root == @"C:\WINDOWS\SYSTEM32" || root == @"C:\WINDOWS\SYSTEM32\DRIVERS" || root == @"C:\USERS" || root == @"C:\WINDOWS\SYSTEM32\CONFIG" || root.Contains(@"\NTUSER.DAT"))
+                        if (exCheck == @"C:\WINDOWS\SYSTEM32\CONFIG\DEFAULT" || exCheck == @"C:\WINDOWS\SYSTEM32\CONFIG\SAM" || exCheck == @"C:\WINDOWS\SYSTEM32\CONFIG\SECURITY" || exCheck == @"C:\WINDOWS\SYSTEM32\CONFIG\SOFTWARE" || exCheck == @"C:\WINDOWS\SYSTEM32\CONFIG\SYSTEM" || exCheck == @"C:\WINDOWS\SYSTEM32\CONFIG\COMPONENTS" || exCheck == @"C:\WINDOWS\BOOTSTAT.DAT" || exCheck == @"C:\EFI\MICROSOFT\BOOT\BOOTSTAT.DAT" || exCheck == @"C:\BOOT\BOOTSTAT.DAT" || exCheck == @"C:\PAGEFILE.SYS" || exCheck == @"C:\" || exCheck == @"C:\WINDOWS" || exCheck == @"C:\WINDOWS\SYSTEM32" || exCheck == @"C:\WINDOWS\SYSTEM32\DRIVERS" || exCheck == @"C:\USERS" || exCheck == @"C:\WINDOWS\SYSTEM32\CONFIG" || exCheck.Contains(@"\NTUSER.DAT"))
                         {
                             DialogResult dialogResult = MessageBox.Show("That is not a valid file exclusion.  Please refer to the UWF documentation on exclusions.  Would you like to review the UWF documentation now?", "UWF Documentation.  Invalid file exclusion", MessageBoxButtons.YesNo, MessageBoxIcon.Error);
                             if (dialogResult == DialogResult.Yes)
@@ -50,14 +50,14 @@ namespace _telveNiaNewUWF
                                 AddRemoveComboBox.SelectedIndex = -1;
                                 ExclusionBatchTypeCombobox.SelectedIndex = -1;
                                 exclusions_BatchLineTextBox1.Text = null;
-                                root = null;
+                                exCheck = null;
                             }
                             if (dialogResult == DialogResult.No)
                             {
                                 AddRemoveComboBox.SelectedIndex = -1;
                                 ExclusionBatchTypeCombobox.SelectedIndex = -1;
                                 exclusions_BatchLineTextBox1.Text = null;
-                                root = null;
+                                exCheck = null;
                             }
                         }
 
@@ -75,11 +75,11 @@ namespace _telveNiaNewUWF
                             AddRemoveComboBox.SelectedIndex = -1;
                             ExclusionBatchTypeCombobox.SelectedIndex = -1;
                             exclusions_BatchLineTextBox1.Text = null;
-                            root = null;
+                            exCheck = null;
                         }
                     }
 
-                    else if (root.Contains(@"\NTUSER.DAT"))
+                    else if (exCheck.Contains(@"\NTUSER.DAT"))
                     {
                         DialogResult dialogResult = MessageBox.Show("That is not a valid file exclusion.  Please refer to the UWF documentation on exclusions.  Would you like to review the UWF documentation now?", "UWF Documentation.  Invalid file exclusion", MessageBoxButtons.YesNo, MessageBoxIcon.Error);
                         if (dialogResult == DialogResult.Yes)
@@ -88,14 +88,14 @@ namespace _telveNiaNewUWF
                             AddRemoveComboBox.SelectedIndex = -1;
                             ExclusionBatchTypeCombobox.SelectedIndex = -1;
                             exclusions_BatchLineTextBox1.Text = null;
-                            root = null;
+                            exCheck = null;
                         }
                         if (dialogResult == DialogResult.No)
                         {
                             AddRemoveComboBox.SelectedIndex = -1;
                             ExclusionBatchTypeCombobox.SelectedIndex = -1;
                             exclusions_BatchLineTextBox1.Text = null;
-                            root = null;
+                            exCheck = null;
                         }
                     }
                     else if (System.IO.File.Exists(exclusions_BatchLineTextBox1.Text) == false && System.IO.Directory.Exists(exclusions_BatchLineTextBox1.Text) == false)
@@ -122,7 +122,7 @@ namespace _telveNiaNewUWF
                     // OpenSubKey returns null when the key does not exist, which drives the error
                     // branch below.
                     regKey = regKey.OpenSubKey(exclusions_BatchLineTextBox1.Text, false);
-                    string roottest = registryKeyExist.ToUpper();
+                    string regCheck = registryKeyExist.ToUpper();
                     if (regKey == null)     
                     {
                         MessageBox.Show("Please enter a valid registry exclusion, that registry setting does not exist.", "Invalid exclusion", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -134,7 +134,7 @@ namespace _telveNiaNewUWF
                       {
                             // As with files, only exact matches of these roots are refused.
                             // Subkeys beneath them pass.
-                            if (roottest == "HKEY_LOCAL_MACHINE" || roottest == "HKEY_LOCAL_MACHINE\\SOFTWARE" || roottest == "HKEY_LOCAL_MACHINE\\BCD00000000" || roottest == "HKEY_LOCAL_MACHINE\\SYSTEM" || roottest == "HKEY_LOCAL_MACHINE\\SAM" || roottest == "HKEY_LOCAL_MACHINE\\COMPONENTS" || roottest == "HKEY_LOCAL_MACHINE\\SECURITY" || roottest == "HKEY_LOCAL_MACHINE\\HARDWARE" || roottest == "HKEY_LOCAL_MACHINE\\SECURITY\\POLICY\\SECRETS\\$MACHINE.ACC")
+                            if (regCheck == "HKEY_LOCAL_MACHINE" || regCheck == "HKEY_LOCAL_MACHINE\\SOFTWARE" || regCheck == "HKEY_LOCAL_MACHINE\\BCD00000000" || regCheck == "HKEY_LOCAL_MACHINE\\SYSTEM" || regCheck == "HKEY_LOCAL_MACHINE\\SAM" || regCheck == "HKEY_LOCAL_MACHINE\\COMPONENTS" || regCheck == "HKEY_LOCAL_MACHINE\\SECURITY" || regCheck == "HKEY_LOCAL_MACHINE\\HARDWARE" || regCheck == "HKEY_LOCAL_MACHINE\\SECURITY\\POLICY\\SECRETS\\$MACHINE.ACC")
                             {
                                 DialogResult dialogResult = MessageBox.Show("That is not a valid file exclusion.  Please refer to the UWF documentation on exclusions.  Would you like to review the UWF documentation now?", "UWF Documentation.  Invalid file exclusion", MessageBoxButtons.YesNo, MessageBoxIcon.Error);
                                 if (dialogResult == DialogResult.Yes)

@@ -235,14 +235,14 @@ namespace _telveNiaNewUWF
             //Enable UWF
             DialogResult res = MessageBox.Show("WARNING!!!  Enabling UWF requires testing that must be done to customize the image for your needs." + Environment.NewLine + Environment.NewLine + "Please note that data being written to any UWF defined exclusions, either file or folder locations, will permanently commit the content to disk but will still be written to the Overlay during uptime, thus increasing its size.  This process of writing excluded content to both the exclusions and the overlay simultaneously, is as designed by Microsoft." + Environment.NewLine + Environment.NewLine + "Implications for a RAM Overlay is especially important when you’re running the UWF with a RAM overlay, as this will already be limited to the physical RAM in your device and may mean overlay exhaustion happens sooner than with a disk overlay. This may result in frequent and unexpected reboots during normal operation which is due to RAM overlay exhaustion." + Environment.NewLine + Environment.NewLine + "Implications for a Disk Overlay is any UWF excluded disk writes are also written to the overlay, this in effect duplicates the writes to disk, effectively doubling up the write wear and tear and potentially reducing the life of the solid state media."+Environment.NewLine+Environment.NewLine+"telveNia strongly suggests for guidance on UWF resource usage and guidance, please visit"+Environment.NewLine+Environment.NewLine+"http://www.telvenia.example/telvenia-uwfconfig."+Environment.NewLine+Environment.NewLine+"Would you like to visit the web page now?", "IMPORTANT UWF Guidance", MessageBoxButtons.YesNo, MessageBoxIcon.Error);
 
-            string xPath = @"C:\Program Files (x86)\Microsoft\Edge\Application\msedge.exe";
-            string xPath1 = @"C:\Program Files\Microsoft\Edge\Application\msedge.exe";
+            string path32 = @"C:\Program Files (x86)\Microsoft\Edge\Application\msedge.exe";
+            string path64 = @"C:\Program Files\Microsoft\Edge\Application\msedge.exe";
             if (res == DialogResult.Yes)
             {
                 // Only the two usual install folders are checked. The launch itself goes by name
                 // through the shell, which resolves msedge.exe by its registered application path.
                 // If neither folder holds Edge, Internet Explorer is used.
-                if (System.IO.File.Exists(xPath) || System.IO.File.Exists(xPath1))
+                if (System.IO.File.Exists(path32) || System.IO.File.Exists(path64))
                 {
                     Process.Start("msedge.exe", "http://www.telvenia.example/telvenia-uwfconfig1");
                 }
