@@ -6,7 +6,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
-using System.Linq;
 
 namespace System.Management
 {
@@ -161,9 +160,6 @@ namespace System.Management
             { "Win32_OperatingSystem", new Dictionary<string, string>() },
         };
 
-        // Classes that exist but hold no instance.
-        private static readonly string[] Empty = { "UWF_Volume" };
-
         internal static ManagementObjectCollection Instances(string className)
         {
             var items = new List<ManagementObject>();
@@ -171,7 +167,7 @@ namespace System.Management
             {
                 items.Add(new ManagementObject(className));
             }
-            else if (!Empty.Contains(className))
+            else
             {
                 throw new InvalidOperationException("Invalid class " + className);
             }
